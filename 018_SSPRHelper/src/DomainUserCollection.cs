@@ -1,0 +1,7 @@
+namespace SSPRHelper
+{
+    public class DomainUserCollection : BaseDomainObjectCollection<DomainUser>
+    {
+
+    }
+}
