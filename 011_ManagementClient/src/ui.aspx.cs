@@ -260,7 +260,7 @@ namespace ManagementClient
 
 			// Setup value and button.
 			TableCell valueCell = CreateTableCell(CSS_NORMAL_END, null);
-			if (oEntry.DataType == Dorvinor.Provisioning.Resources.PMDataType.Boolean)
+			if (oEntry.RegDefType == Dorvinor.Provisioning.Resources.PMDataType.Bool)
 			{
 				CheckBox cbField = new CheckBox();
 				cbField.ID = strSettingKey;
@@ -281,7 +281,7 @@ namespace ManagementClient
 
 				HtmlButton button = new HtmlButton();
 				button.InnerText = BUTTON_TEXT;
-				button.Attributes.Add(ATTR_ONCLICK, "openWindow('" + tbField.ID + "','" + oEntry.DataType + "')");
+				button.Attributes.Add(ATTR_ONCLICK, "openWindow('" + tbField.ID + "','" + oEntry.RegDefType + "')");
 
 				valueCell.Controls.Add(tbField);
 				valueCell.Controls.Add(button);
@@ -289,7 +289,7 @@ namespace ManagementClient
 
 			// Populate row
 			TableRow field = new TableRow();
-			field.Cells.Add(CreateTableCell(CSS_NORMAL, oEntry.DisplayName));
+			field.Cells.Add(CreateTableCell(CSS_NORMAL, oEntry.FriendlyName));
 			field.Cells.Add(valueCell);
 			tableSettings.Rows.Add(field);
 			// The hidden field "<key>_value" carries the stored value into the form, and

@@ -161,12 +161,12 @@ namespace Dorvinor.vgoSSR.SSPRResources
       if (_rm == null)
       {
         string assemblyLocation = AppDomain.CurrentDomain.BaseDirectory;
-        // The trailing backslash is trimmed so that GetParent returns the folder above the base
+        // The trailing separator is trimmed so that GetParent returns the folder above the base
         // directory, not the base directory itself.
-        string trimmedLocation = assemblyLocation.TrimEnd(new char[] { '\\' });
+        string trimmedLocation = assemblyLocation.TrimEnd(new char[] { '\\', Path.DirectorySeparatorChar });
         DirectoryInfo parentDirInfo = Directory.GetParent(trimmedLocation);
         // The branding assembly is expected in a WebServices folder beside the application folder.
-        Assembly assembly = Assembly.LoadFile(parentDirInfo + @"\WebServices\Branding.dll");
+        Assembly assembly = Assembly.LoadFile(Path.Combine(parentDirInfo.FullName, Path.Combine("WebServices", "Branding.dll")));
 
         foreach (string resource in assembly.GetManifestResourceNames())
         {

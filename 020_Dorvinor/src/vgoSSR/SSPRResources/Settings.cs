@@ -118,7 +118,7 @@ namespace Dorvinor.vgoSSR.SSPRResources
         readSettings.Schemas.Add(schema);
         readSettings.ValidationType = ValidationType.Schema;
 
-        StreamReader fs = new StreamReader(path + @"\" + file);
+        StreamReader fs = new StreamReader(Path.Combine(path, file));
         XmlReader reader = XmlReader.Create(fs, readSettings);
         while (reader.Read()) ;
         s.Close();
@@ -129,7 +129,7 @@ namespace Dorvinor.vgoSSR.SSPRResources
         // loads.
         doc.XmlResolver = null;
         doc.PreserveWhitespace = false;
-        doc.Load(path + @"\" + file);
+        doc.Load(Path.Combine(path, file));
 
         s_instance = new Settings(doc);
       }

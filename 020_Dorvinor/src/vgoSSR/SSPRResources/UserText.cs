@@ -223,7 +223,7 @@ namespace Dorvinor.vgoSSR.SSPRResources
                 // validation.
                 settings.XmlResolver = null;
 
-                StreamReader reader = new StreamReader(path + "\\" + file);
+                StreamReader reader = new StreamReader(Path.Combine(path, file));
                 XmlReader xmlReader = XmlReader.Create(reader, settings);
 
                 while (xmlReader.Read()) ;
@@ -235,7 +235,7 @@ namespace Dorvinor.vgoSSR.SSPRResources
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.XmlResolver = null;
                 xmlDocument.PreserveWhitespace = false;
-                xmlDocument.Load(path + "\\" + file);
+                xmlDocument.Load(Path.Combine(path, file));
 
                 userText = new UserText(xmlDocument);
 
