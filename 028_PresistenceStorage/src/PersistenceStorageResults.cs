@@ -44,6 +44,20 @@ namespace PresistenceStorage
 		UnKnown,
 		NoPrimaryToken,
 		NoRevertSelf,
-		InvalidStorage
+		InvalidStorage,
+		StorageDataNotFound,
+		StorageIncompleteData,
+		StorageTransactionError,
+		StorageUserNotFound,
+		StorageDataExistsError,
+		StorageNotConnectedError,
+		StorageRootDNError,
+		StorageSecurityError,
+		kErrorPersistenceMediumFailed,
+		kErrorIO,
+		kErrorDatabaseConfigurationFailed,
+		kErrorIdentificationFailed,
+		kErrorCOMFailed,
+		sqlerr_noentities
 	}
 }

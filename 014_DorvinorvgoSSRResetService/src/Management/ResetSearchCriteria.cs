@@ -59,11 +59,18 @@ namespace Dorvinor.vgoSSR.ResetService.Management
 			for (int i = 0; i < oDataSet.ResetInformation.Count; i++)
 			{
 				ResetInterview oResetSession = new ResetInterview();
-				// Looks up the SID from the user name for each row, so unresolvable names depend
-				// on GetAccountSid's behaviour.
-				oResetSession.User = new User(oDataSet.ResetInformation[i].UserNameSelect,
-					UnManagedWindowsSDK.UnManagedWindowsFunctions.GetAccountSid(
-						oDataSet.ResetInformation[i].UserNameSelect));
+				// Looks up the SID from the user name for each row; when it cannot be resolved,
+				// the user is kept with an empty SID instead of dropping the row.
+				try
+				{
+					oResetSession.User = new User(oDataSet.ResetInformation[i].UserNameSelect,
+						UnManagedWindowsSDK.UnManagedWindowsFunctions.GetAccountSid(
+							oDataSet.ResetInformation[i].UserNameSelect));
+				}
+				catch
+				{
+					oResetSession.User = new User(oDataSet.ResetInformation[i].UserNameSelect, "");
+				}
 				oResetSession.SessionStart = oDataSet.ResetInformation[i].StartTime;
 				oResetSession.SessionEnd = oDataSet.ResetInformation[i].EndTime;
 				oResetSession.ProgressWeight = oDataSet.ResetInformation[i].Weight;
