@@ -1711,7 +1711,7 @@ namespace AdamExtension
 				// DoSearch...
 				SearchResult oUserResult = DoSearch(szRelativeDN,new string[]{"dorvinor-ssrattribute"},SearchScope.Base)[0];
 
-				if(null==UserInformation.m_UserQuestionDataSet)
+				if(null==UserInformation.m_UserInformationDataSet)
 				{
 					UserInformation.m_UserInformationDataSet = new UserInformationDataSet();
 				}
@@ -2251,9 +2251,10 @@ namespace AdamExtension
 			// from a non-standard path because we don't want to copy the schema
 			// into the Common Client Folder (this would create a version conflict 
 			// whenever we need to upgrade that file)
-			string path = AppDomain.CurrentDomain.BaseDirectory.ToLower();
-			// The base directory is lowercased before searching. For example,
-			// "c:\app\webservices\bin\" gives "c:\app\webservices\adamschema.ldf". The
+			string szBase = AppDomain.CurrentDomain.BaseDirectory;
+			string path = szBase.ToLower();
+			// The base directory is searched lowercased. For example,
+			// "c:\app\WebServices\bin\" gives "c:\app\WebServices\adamschema.ldf". The
 			// forward-slash form is tried first.
 			int i = path.IndexOf(PATH_FIND);
 			string replace = PATH_REPLACE;
@@ -2264,7 +2265,7 @@ namespace AdamExtension
 				if(i<0)
 					return string.Empty;
 			}
-			return path.Substring(0, i) + replace;
+			return szBase.Substring(0, i + PATH_FIND.Length) + replace.Substring(PATH_FIND.Length);
 		}
 
 		public override void CreateMainObject(string szUserName, string szPassword)

@@ -25,7 +25,7 @@ public class OracleExtensionClass : SqlExtension.SqlExtensionClass
         // Capital hh is the 12-hour clock, so the AM/PM marker from tt is what tells morning from
         // afternoon. The Oracle mask on the next line must keep the same field order and pair hh
         // with am, or to_date will read the text wrongly.
-        strDate += theTime.ToString("yyyy/MM/dd:hh:mm:sstt");
+        strDate += theTime.ToString("yyyy/MM/dd:hh:mm:sstt", System.Globalization.CultureInfo.InvariantCulture);
         strDate += "', 'yyyy/mm/dd:hh:mi:ssam')";
         return strDate;
     }
@@ -140,7 +140,7 @@ public class OracleExtensionClass : SqlExtension.SqlExtensionClass
                 
                 System.Data.OleDb.OleDbCommand objCommand = new System.Data.OleDb.OleDbCommand();
 
-                objCommand.Connection = m_dbConnection;
+                objCommand.Connection = (System.Data.OleDb.OleDbConnection)m_dbConnection;
                 //Close the file to start again
                 objReader.Close();
                 //Remove EOLs
@@ -357,7 +357,7 @@ public class OracleExtensionClass : SqlExtension.SqlExtensionClass
 
             System.Data.OleDb.OleDbCommand objCommand = new System.Data.OleDb.OleDbCommand();
 
-            objCommand.Connection = m_dbConnection;
+            objCommand.Connection = (System.Data.OleDb.OleDbConnection)m_dbConnection;
 
             // Create NT users and grant them access to the database
             string strAccount = "\"";
@@ -491,15 +491,15 @@ public class OracleExtensionClass : SqlExtension.SqlExtensionClass
     /// <returns>the file location</returns>
     private string GetTableFile()
     {
-        // The base directory is lower-cased and uses forward slashes, so the search for PATH_FIND
-        // is case-insensitive and does not depend on the slash style.
-        string szExecutionDirectory = AppDomain.CurrentDomain.BaseDirectory.ToLower().Replace('\\', '/');
-        int nPos   = szExecutionDirectory.IndexOf(PATH_FIND);
-        // Everything from the first "/webservices/" onward is dropped and the file name is
-        // appended. For example, c:/app/webservices/bin/ gives
-        // c:/app/webservices/OracleTables.txt. With no such segment nPos is -1 and Substring
-        // throws. CreateMainObject reports that as an error opening the schema file.
-        return szExecutionDirectory.Substring(0, nPos) + PATH_TABLES;
+        // The base directory uses forward slashes and is searched lower-cased, so the search for
+        // PATH_FIND is case-insensitive and does not depend on the slash style.
+        string szExecutionDirectory = AppDomain.CurrentDomain.BaseDirectory.Replace('\\', '/');
+        int nPos   = szExecutionDirectory.ToLower().IndexOf(PATH_FIND);
+        // Everything after the first "/webservices/" is dropped and the file name is appended.
+        // For example, c:/app/WebServices/bin/ gives c:/app/WebServices/OracleTables.txt. With no
+        // such segment nPos is -1 and Substring throws. CreateMainObject reports that as an error
+        // opening the schema file.
+        return szExecutionDirectory.Substring(0, nPos + PATH_FIND.Length) + PATH_TABLES.Substring(PATH_FIND.Length);
     }
 }
 

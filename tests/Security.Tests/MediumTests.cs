@@ -1,0 +1,107 @@
+using System;
+using AdamExtension;
+using PresistenceStorage;
+using StorageInterface;
+using Xunit;
+
+namespace Security.Tests
+{
+    [Collection("storage")]
+    public class MediumTests
+    {
+        private class Facade : CPresistenceStorage
+        {
+            public static CPresistenceMedium Medium() { return GetMedium(); }
+        }
+
+        private class Oracle : OracleExtension.OracleExtensionClass
+        {
+            public Oracle() : base(@"SOFTWARE\Dorvinor\SSPR\Storage\Extensions\Oracle") { }
+            public string Date(DateTime time) { return GetDateFormat(time); }
+        }
+
+        private static void Select(string type, string connection, string server)
+        {
+            DataSets.Configuration configuration = new DataSets.Configuration();
+            DataSets.Configuration.ServerConfigurationRow row = configuration.ServerConfiguration.NewServerConfigurationRow();
+            row.StorageOrder = type;
+            row.ExtensionName = type;
+            if (connection != null)
+                row.DbConnectionString = connection;
+            if (server != null)
+            {
+                row.Server = server;
+                row.ExtensionPort = "50000";
+                row.Root = "o=Security";
+                row.UseSSL = false;
+                row.Timeout = "1";
+            }
+            configuration.ServerConfiguration.AddServerConfigurationRow(row);
+            new CPresistenceStorage().SetConfigurationInformation(ref configuration);
+        }
+
+        [Fact]
+        public void TheFacadeCreatesTheMediumTheConfigurationNames()
+        {
+            try
+            {
+                Select("Oracle", "Provider=OraOLEDB.Oracle;Data Source=127.0.0.1/XE", null);
+                Assert.IsType<OracleExtension.OracleExtensionClass>(Facade.Medium());
+                // Its server is not there: the facade's caller gets the storage error.
+                Assert.Equal(PersistenceStorageResults.FailedToConnect,
+                    Assert.Throws<CPresistenceStorageExceptions>(() => new CPresistenceStorage().UserExist("someone")).theErrorCode);
+
+                foreach (string type in new[] { "ADAM", "AD" })
+                {
+                    Select(type, null, "127.0.0.1");
+                    Assert.Equal(PersistenceStorageResults.ServerNotOperational,
+                        Assert.Throws<CPresistenceStorageExceptions>(() => Facade.Medium()).theErrorCode);
+                }
+            }
+            finally
+            {
+                Select("SQL", null, null);
+            }
+            Assert.IsType<SqlExtension.SqlExtensionClass>(Facade.Medium());
+        }
+
+        [Fact]
+        public void OracleDatesAreTheSameInEveryCulture()
+        {
+            Select("Oracle", "Provider=OraOLEDB.Oracle", null);
+            Select("SQL", null, null);
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
+                Assert.Equal("to_date('2026/12/13:03:04:05PM', 'yyyy/mm/dd:hh:mi:ssam')", new Oracle().Date(new DateTime(2026, 12, 13, 15, 4, 5)));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void DnWalkerStepsFromTheRootDownToTheFullDn()
+        {
+            DNWalker walker = new DNWalker(@"ou=Reset\, Service,o=Example,dc=corp,dc=example");
+            Assert.True(walker.SetDirectoryRoot("DC=corp,dc=example"));
+            Assert.True(walker.NextNode());
+            Assert.Equal("o=Example,dc=corp,dc=example", walker.CurrentDN);
+            Assert.Equal("DC=corp,dc=example", walker.ParentDN);
+            Assert.Equal("organization", walker.ObjectType);
+            Assert.Equal("o=Example", walker.CN);
+            Assert.True(walker.NextNode());
+            Assert.Equal(@"ou=Reset\, Service", walker.CN);
+            Assert.Equal("organizationalUnit", walker.ObjectType);
+            Assert.False(walker.NextNode());
+
+            Assert.False(new DNWalker("o=Example").SetDirectoryRoot("dc=other"));
+            walker = new DNWalker("cn=x,dc=corp");
+            walker.SetDirectoryRoot("dc=corp");
+            walker.NextNode();
+            Assert.Throws<Exception>(() => walker.ObjectType);
+        }
+    }
+}
