@@ -37,7 +37,7 @@ namespace Dorvinor.vgoSSR.ResetService
             DirectoryEntry _dirEntry = new DirectoryEntry("LDAP://" + domain);
 
             DirectorySearcher _dirSearcher = new DirectorySearcher(_dirEntry);
-            _dirSearcher.Filter = "(|(objectClass=Group)(&((objectClass=user)(objectCategory=person))))";
+            _dirSearcher.Filter = "(|(objectClass=Group)(&(objectClass=user)(objectCategory=person)))";
             _dirSearcher.PropertiesToLoad.Add("objectCategory");
             _dirSearcher.PropertiesToLoad.Add("Name");
             _dirSearcher.PropertiesToLoad.Add("objectSid");

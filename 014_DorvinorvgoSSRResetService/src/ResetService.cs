@@ -519,7 +519,7 @@ namespace Dorvinor.vgoSSR.ResetService
 
             // Writes exactly one user row. FullName, EnrollDateTime and IsDeleteable are not
             // copied into it, so StoreUser does not persist them.
-            theInfo									= new PasswordReset.DataSets.CUserInformation();
+            theInfo									= new DataSets.CUserInformation();
             theInfo.m_UserInformationDataSet		= new DataSets.UserInformationDataSet();
             DataSets.UserInformationDataSet.UserInformationRow	theUser = theInfo.m_UserInformationDataSet.UserInformation.NewUserInformationRow();
             theUser.strSid							= SID;
@@ -613,7 +613,7 @@ namespace Dorvinor.vgoSSR.ResetService
             {
                 DataSets.CUserInformation	theInfo;
 
-                theInfo									= new PasswordReset.DataSets.CUserInformation();
+                theInfo									= new DataSets.CUserInformation();
                 theInfo.m_UserInformationDataSet		= new DataSets.UserInformationDataSet();
                 DataSets.UserInformationDataSet.UserInformationRow	theUser = theInfo.m_UserInformationDataSet.UserInformation.NewUserInformationRow();
                 // Storage looks the user up by SID alone, so SID must be set first; the other

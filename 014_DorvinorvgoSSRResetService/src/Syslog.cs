@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using Dorvinor.vgoSSR.ResetService.Management;
 using Dorvinor.vgoSSR.SSPRResources;
 
-using SyslogSettings = Dorvinor.vgoSSR.SSPRResources.Settings.LoggingConfiguration.SyslogConfiguration;
+using SyslogSettings = Dorvinor.vgoSSR.SSPRResources.Syslog;
 
 namespace Dorvinor.vgoSSR.ResetService
 {

@@ -66,8 +66,8 @@ namespace Dorvinor.vgoSSR.ResetService
         /// </summary>
         public void GetSystemQuestionAcl()
         {
-            // Because this calls this.Add, every group found rewrites all ACLs read so far to
-            // storage.
+            // Groups read from storage go in through the dictionary's own Add, so loading stores
+            // nothing.
             this.Clear();
 
             try
@@ -87,7 +87,7 @@ namespace Dorvinor.vgoSSR.ResetService
                     // Have we crossed a question boundary (Guid)?
                     if(ownerID != lastOwnerID && lastOwnerID != null)
                     {
-                        this.Add(lastOwnerID, sspracl.ToArray());
+                        base.Add(lastOwnerID, sspracl.ToArray());
                         sspracl.Clear();
                     }
                     // A row with a null Description adds no entry, so a question can end up with
@@ -106,7 +106,7 @@ namespace Dorvinor.vgoSSR.ResetService
                 // Flushes the last group; ownerID is null only when there were no rows.
                 if (ownerID != null && sspracl != null)
                 {
-                    this.Add(ownerID, sspracl.ToArray());                    
+                    base.Add(ownerID, sspracl.ToArray());
                 }
             }
             catch (CPresistenceStorageExceptions ex)

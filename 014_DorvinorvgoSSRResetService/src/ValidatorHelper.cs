@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.IO;
 using Dorvinor.PasswordReset;
 using Dorvinor.vgoSSR.ResetService.Management;
-using Dorvinor.vgoSSR.ResetServiceHelper;
 using System.Collections.Generic;
 
 namespace Dorvinor.vgoSSR.ResetService

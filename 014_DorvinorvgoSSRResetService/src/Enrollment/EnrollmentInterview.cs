@@ -1,5 +1,4 @@
 using System;
-using Dorvinor.vgoSSR.SSPRHelper;
 using System.Collections;
 using System.Collections.Generic;
 using Dorvinor.vgoSSR.Connectors;
@@ -283,7 +282,7 @@ namespace Dorvinor.vgoSSR.ResetService.Enrollment
         if (password != null)
           initialParams.Add(InitialParameters.Password, password);
         if (m_strLanguage != null)
-          initialParams.Add(InitialParameters.Language, m_strLanguage);
+          initialParams.Add(InitialParameters.Locale, m_strLanguage);
         if (m_ConnectorEnroll == null)
           m_ConnectorEnroll = connector.CreateEnrollmentSession();
         m_ConnectorEnroll.Initialize(initialParams);
@@ -442,7 +441,7 @@ namespace Dorvinor.vgoSSR.ResetService.Enrollment
           // and Finished; success is logged only for the former.
           state =
             (this.user.Provisioned == true ?
-            EnrollmentState.Finished_Enrolled : EnrollmentState.Finished);
+            EnrollmentState.Finished_Enrolled : EnrollmentState.Finished_Incomplete);
 
           if (state == EnrollmentState.Finished_Enrolled)
           {
@@ -539,11 +538,11 @@ namespace Dorvinor.vgoSSR.ResetService.Enrollment
           }
           break;
         case EnrollmentStage.Finished:
-          // Running out of questions below the success level yields Request_Cancel rather than an
+          // Running out of questions below the success level yields Request_Canceled rather than an
           // error.
           state =
             (requiredQM.AnsweredWeight < rParams.AuthenticationSuccessLevel) ?
-            EnrollmentState.Request_Cancel : EnrollmentState.Completed_Satisfied;
+            EnrollmentState.Request_Canceled : EnrollmentState.Completed_Satisfied;
           break;
         default:
           break;

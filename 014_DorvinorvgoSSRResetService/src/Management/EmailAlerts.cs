@@ -2,6 +2,7 @@ using System;
 
 namespace Dorvinor.vgoSSR.ResetService.Management
 {
+#if EMAIL_ALERT_TRIGGERS_DUPLICATE // EmailAlertTriggers is built from clsManagement.cs, where its users find it.
 	/// <summary>
 	/// These are bit flags that combine with OR. Each value is a distinct power of two, so for
 	/// example OnEvent|AdminLockOut = 17.
@@ -31,6 +32,7 @@ namespace Dorvinor.vgoSSR.ResetService.Management
 		AdminLockOutMissingQuestionLimitExceeded = 4096,
 		UserLockOutMissingQuestionLimitExceeded = 8192,
 	}
+#endif
 	
     /// <summary>
     /// Holds alert settings only. Admin and user triggers are separate masks drawn from the same

@@ -7,7 +7,6 @@ using PresistenceStorage;
 using DataSets;
 using UnManagedWindowsSDK;
 using Dorvinor.vgoSSR.Connectors;
-using Dorvinor.vgoSSR.WebClients;
 
 namespace Dorvinor.vgoSSR.ResetService.Management
 {

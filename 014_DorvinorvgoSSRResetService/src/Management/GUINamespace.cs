@@ -4,7 +4,6 @@ using StorageInterface;
 using DataSets;
 using System.IO;
 using Dorvinor.vgoSSR.Connectors;
-using Dorvinor.vgoSSR.WebClients;
 
 namespace Dorvinor.vgoSSR.ResetService.Management
 {
@@ -95,7 +94,7 @@ namespace Dorvinor.vgoSSR.ResetService.Management
             StreamReader s = new StreamReader(Service.BaseDirectory + "\\WebServices\\" + SCHEMA_FILENAME);
             string schema = s.ReadToEnd();
             s.Close();
-            return new RequestResult(schema);
+            return new RequestResult((object)schema);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Dorvinor.vgoSSR.ResetService.Management
 		/// Each listed type may appear as Item in XML; a result holding an unlisted type cannot be
 		/// serialized.
 		/// </summary>
-		[XmlElement(typeof(Configuration.SystemConfiguration))]
+		[XmlElement(typeof(SystemConfiguration))]
 		[XmlElement(typeof(List<User>))]
 		[XmlElement(typeof(ResetServiceParameters))]
 		[XmlElement(typeof(string))]

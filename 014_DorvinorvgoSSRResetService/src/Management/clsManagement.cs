@@ -6,7 +6,6 @@ using Dorvinor.vgoSSR.ResetService.Enrollment;
 using Dorvinor.vgoSSR.ResetService.Management;
 using Dorvinor.vgoSSR.ResetService.Reset;
 using System.Collections.Concurrent;
-using Dorvinor.vgoSSR.ResetServiceHelper;
 using Dorvinor.PasswordReset;
 
 namespace Dorvinor.vgoSSR.ResetService.Management

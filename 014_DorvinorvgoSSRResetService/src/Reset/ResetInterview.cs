@@ -6,10 +6,7 @@ using System.Net.Mail;
 using System.Security.Principal;
 using System.Threading;
 using Dorvinor.vgoSSR.Connectors;
-using Dorvinor.vgoSSR.DataSets;
-using Dorvinor.vgoSSR.ResetService.Auditing;
 using Dorvinor.vgoSSR.ResetService.Management;
-using Dorvinor.vgoSSR.SSPRHelper;
 using Dorvinor.vgoSSR.SSPRResources;
 using UnManagedWindowsSDK;
 namespace Dorvinor.vgoSSR.ResetService.Reset {
@@ -103,10 +100,10 @@ namespace Dorvinor.vgoSSR.ResetService.Reset {
 				Dictionary<InitialParameters, string> oArgumentsList = new Dictionary<InitialParameters,string>();
 
 				if(user.ConnectorUsername!=null)
-					oArgumentsList.Add(InitialParameters.UserLabel, user.ConnectorUsername);
+					oArgumentsList.Add(InitialParameters.Username, user.ConnectorUsername);
 
 				if(start.Language!=null)
-					oArgumentsList.Add(InitialParameters.Language, start.Language);
+					oArgumentsList.Add(InitialParameters.Locale, start.Language);
 
 				// The connector session is created once and reused if firstStep is entered again.
 				if (m_oConnectorReset == null)
@@ -583,6 +580,7 @@ namespace Dorvinor.vgoSSR.ResetService.Reset {
 						// lockout is then treated as indefinite.
 						user.UserLockoutTime = DateTime.MaxValue;
 					}
+					this.AlertAdmin_Lockout();
 					user.UserLockoutCount = 0;
 				}
 				user.StoreUser();
@@ -754,11 +752,8 @@ namespace Dorvinor.vgoSSR.ResetService.Reset {
 		}
 
 		private UserText GetUserTextObject(string langCode) {
-			string szPath	= AppDomain.CurrentDomain.BaseDirectory;
-			// The resource root is taken as the part of the base directory up to "\webservices\".
-			// If that segment is missing, IndexOf returns -1 and Substring throws; the throw is
-			// not caught here.
-			szPath			= szPath.Substring(0, szPath.ToLower().IndexOf("\\webservices\\")) + "\\webservices";
+			// The resource root is the WebServices folder under the service's base folder.
+			string szPath	= System.IO.Path.Combine(Service.BaseDirectory, "WebServices");
 			try {
 				return SSPRResources.UserText.GetInstance(szPath, langCode); 
 			} catch {

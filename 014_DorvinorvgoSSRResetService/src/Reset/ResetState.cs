@@ -4,7 +4,6 @@ using Microsoft.Win32.SafeHandles;
 using Dorvinor.vgoSSR.ResetService.Management;
 using Dorvinor.PasswordReset;
 using Dorvinor.vgoSSR.SSPRResources;
-using Dorvinor.vgoSSR.ResetServiceHelper;
 
 namespace Dorvinor.vgoSSR.ResetService.Reset
 {
