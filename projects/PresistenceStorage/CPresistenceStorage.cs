@@ -183,7 +183,7 @@ namespace StorageInterface
 				{
 					oServer.StorageOrder = oName.ToString();
 					oServer.ExtensionName = oName.ToString();
-					ReadRow(oServer, GetExtensionPath(oName.ToString()));
+					ReadRow(oServer, GetExtensionPath(oName.ToString()), false);
 				}
 			}
 			using (RegistryKey oService = Registry.LocalMachine.OpenSubKey(CPresistenceMedium.m_strRegistrySSPR))
@@ -203,7 +203,7 @@ namespace StorageInterface
 			foreach (DataTable oTable in new DataTable[] { oConfiguration.PasswordPolicy, oConfiguration.DefaultCharSet, oConfiguration.EmailAlerts, oConfiguration.SSPRAccounts })
 			{
 				DataRow oRow = oTable.NewRow();
-				ReadRow(oRow, CPresistenceMedium.m_strRegistrySSPR + "\\" + oTable.TableName);
+				ReadRow(oRow, CPresistenceMedium.m_strRegistrySSPR + "\\" + oTable.TableName, true);
 				oTable.Rows.Add(oRow);
 			}
 
@@ -337,17 +337,17 @@ namespace StorageInterface
 
 		/// <summary>
 		/// Fills the row's columns from the values of a registry key; "1" and "0" stand for true
-		/// and false.
+		/// and false. Text that is not stored reads as empty where asked.
 		/// </summary>
-		private static void ReadRow(DataRow oRow, string strPath)
+		private static void ReadRow(DataRow oRow, string strPath, bool bEmptyText)
 		{
 			using (RegistryKey oKey = Registry.LocalMachine.OpenSubKey(strPath))
 			{
-				if (oKey == null)
-					return;
 				foreach (DataColumn oColumn in oRow.Table.Columns)
 				{
-					object oValue = oKey.GetValue(oColumn.ColumnName);
+					object oValue = (oKey == null ? null : oKey.GetValue(oColumn.ColumnName));
+					if (oValue == null && bEmptyText && oColumn.DataType == typeof(string))
+						oValue = string.Empty;
 					if (oValue == null)
 						continue;
 					if (oColumn.DataType == typeof(bool))

@@ -218,7 +218,7 @@ namespace Security.Tests
             Assert.Equal(5, read.EmailAlerts[0].AlertTriggers);
             Assert.Equal("resetter", read.SSPRAccounts[0].ChangePasswordAccount);
             Assert.True(read.SSPRAccounts[0].bChangePasswordExist);
-            Assert.True(read.PasswordPolicy[0].IsSIZEMINNull());
+            Assert.Equal("", read.PasswordPolicy[0].SIZEMIN);
         }
     }
 }
