@@ -13,7 +13,7 @@ namespace Dorvinor.vgoSSR.AdministrationService
     /// <summary>
     /// Administration interface class.
     /// </summary>
-    [WebService(Namespace = "http://www.acme.example", Description = "The v-GO Self Service Reset Administration Interface.")]
+    [WebService(Namespace = "http://www.dorvinor.com", Description = "The v-GO Self Service Reset Administration Interface.")]
     public class Administration : System.Web.Services.WebService
     {
         private ResetService.Service resetService = null;

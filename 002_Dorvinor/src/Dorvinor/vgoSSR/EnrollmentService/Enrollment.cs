@@ -15,7 +15,7 @@ namespace Dorvinor.vgoSSR.EnrollmentService
     /// <summary>
     /// Manages user enrollment for v-GO Self Service Password Reset
     /// </summary>
-    [WebService(Namespace="http://services.example/", Description="The v-GO Self Service User Enrollment Service Interface.")]
+    [WebService(Namespace="http://www.dorvinor.com/", Description="The v-GO Self Service User Enrollment Service Interface.")]
     public class Enrollment : System.Web.Services.WebService
     {
         private const string SESSION_KEY = "ENROLLMENT_SESSION";
@@ -237,7 +237,7 @@ namespace Dorvinor.vgoSSR.EnrollmentService
                 int neutralCount = 0;
                 foreach(SystemQuestion sq in questions.NeutralQuestions)
                 {
-                    if (sq.Status == QuestionStatus.Enabled) {
+                    if (sq.Status == QuestionStatus.Available) {
                         neutralCount++;
                     }
                 }
@@ -252,7 +252,7 @@ namespace Dorvinor.vgoSSR.EnrollmentService
 
                     foreach(SystemQuestion question in localized)
                     {
-                        if (question.Status == QuestionStatus.Enabled) {
+                        if (question.Status == QuestionStatus.Available) {
                             count++;
                         }
                     }
@@ -310,7 +310,7 @@ namespace Dorvinor.vgoSSR.EnrollmentService
 
             foreach(SystemQuestion sq in theInterview.RequiredQuestions)
             {
-                if (sq.AnswerSource == AnswerSource.Server)
+                if (sq.AnswerSource == AnswerSource.External)
                 {
                     ret.UserSuppliedRequiredQuestions--;
                 }
@@ -318,7 +318,7 @@ namespace Dorvinor.vgoSSR.EnrollmentService
 
             foreach(SystemQuestion sq in theInterview.OptionalQuestions)
             {
-                if (sq.AnswerSource == AnswerSource.Server)
+                if (sq.AnswerSource == AnswerSource.External)
                 {
                     ret.UserSuppliedOptionalQuestions--;
                 }

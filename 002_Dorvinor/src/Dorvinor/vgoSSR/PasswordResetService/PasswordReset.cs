@@ -13,7 +13,7 @@ namespace Dorvinor.vgoSSR.PasswordResetService
     /// <summary>
     /// Summary description for PasswordReset.
     /// </summary>
-    [WebService(Namespace="http://services.example/", Description="The v-GO Self Service Password Reset, Reset Request Service Interface.")]
+    [WebService(Namespace="http://www.dorvinor.com/", Description="The v-GO Self Service Password Reset, Reset Request Service Interface.")]
     public class PasswordReset : System.Web.Services.WebService
     {
         private readonly string SESSION_KEY = "RESET_SESSION";
@@ -194,8 +194,8 @@ namespace Dorvinor.vgoSSR.PasswordResetService
                 result = new ResetOperationResult();
                 switch (theInterview.State)
                 {
-                    case ResetState.Failed:
-                    case ResetState.LockedOut:
+                    case ResetState.Completed_Declined:
+                    case ResetState.Completed_Failed:
                         endResetInterview();
                         break;
                 }
@@ -238,9 +238,9 @@ namespace Dorvinor.vgoSSR.PasswordResetService
                 ServiceResult status = theInterview.finalStep(end);
                 result = new ResetOperationResult(status);
                 result.ErrorCode = status.Status;
-                if (theInterview.State == ResetState.Completed ||
-                    theInterview.State == ResetState.Aborted ||
-                    theInterview.State == ResetState.Error)
+                if (theInterview.State == ResetState.Password_Change_Done ||
+                    theInterview.State == ResetState.Request_Canceled ||
+                    theInterview.State == ResetState.Password_Change_Fail)
                 {
                     endResetInterview();
                 }
