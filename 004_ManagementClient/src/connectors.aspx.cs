@@ -31,7 +31,7 @@ namespace ManagementClient
 			request.ConnectorFile = cbConnectors.SelectedValue;
 
 			// Send the request
-			AdminSvc.Administration svc = new ManagementClient.AdminSvc.Administration();
+			AdminSvc.Administration svc = new AdminSvc.Administration();
 			AdminSvc.RequestResult response = svc.ExecuteRequest(request);
 
 			// Process the result

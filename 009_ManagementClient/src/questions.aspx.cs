@@ -222,10 +222,10 @@ namespace ManagementClient {
             }
 
             TableRow row = new TableRow();
-            GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString( "Admin.Questions~QuestionText" ), ( int ) SystemQuestionSorter.OrderBy.ByQuestionText ), row, Color.FromArgb( 200, 200, 200 ), 280, true );
-            GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString( "Admin.Questions~Enabled" ), ( int ) SystemQuestionSorter.OrderBy.ByStatus ), row, Color.FromArgb( 200, 200, 200 ), 60, true );
-            GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString( "Admin.Questions~Required" ), ( int ) SystemQuestionSorter.OrderBy.ByRequired ), row, Color.FromArgb( 200, 200, 200 ), 60, true );
-            GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString( "Admin.Questions~Weight" ), ( int ) SystemQuestionSorter.OrderBy.ByWeight ), row, Color.FromArgb( 200, 200, 200 ), 120, true );
+            GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString( "Admin.Questions~QuestionText" ), ( int ) SystemQuestionSorter.OrderBy.QuestionText ), row, Color.FromArgb( 200, 200, 200 ), 280, true );
+            GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString( "Admin.Questions~Enabled" ), ( int ) SystemQuestionSorter.OrderBy.Enabled ), row, Color.FromArgb( 200, 200, 200 ), 60, true );
+            GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString( "Admin.Questions~Required" ), ( int ) SystemQuestionSorter.OrderBy.Required ), row, Color.FromArgb( 200, 200, 200 ), 60, true );
+            GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString( "Admin.Questions~Weight" ), ( int ) SystemQuestionSorter.OrderBy.Weight ), row, Color.FromArgb( 200, 200, 200 ), 120, true );
             tblQuestions.Rows.Add( row );
 
             // Without a question array the footer is skipped as well.

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using ManagementClient.AdminSvc;
+using AdminSvc;
 using System.Web.UI;
 
 namespace ManagementClient

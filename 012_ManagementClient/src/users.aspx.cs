@@ -217,11 +217,11 @@ namespace ManagementClient
 			// Create Header Row
 			TableRow headerRow = new TableRow();
 			GuiHelper.AddCellToRow( ckSelectAll, headerRow, Color.FromArgb(195, 195, 195), 20, true );
-			GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString("Admin.Users~UserName"), (int)UserSorter.OrderBy.UserNameAsc ),
+			GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString("Admin.Users~UserName"), (int)UserSorter.OrderBy.Username ),
 				headerRow, Color.FromArgb(195, 195, 195), 300, true );
-			GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString("Admin.Users~Enrolled"), (int)UserSorter.OrderBy.EnrolledUp ),
+			GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString("Admin.Users~Enrolled"), (int)UserSorter.OrderBy.Enrolled ),
 				headerRow, Color.FromArgb(195, 195, 195), 80, true );
-			GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString("Admin.Users~LockedOut"), (int)UserSorter.OrderBy.LockedOutUp ),
+			GuiHelper.AddCellToRow( GuiHelper.CreateClickableHeader( GuiHelper.GetString("Admin.Users~LockedOut"), (int)UserSorter.OrderBy.LockedOut ),
 				headerRow, Color.FromArgb(195, 195, 195), 100, true );
 			this.tblUsers.Rows.Add( headerRow );
 

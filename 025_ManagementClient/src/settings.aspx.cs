@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Text.RegularExpressions;
-using AdminSvc = ManagementClient.AdminSvc;
 
 namespace ManagementClient
 {

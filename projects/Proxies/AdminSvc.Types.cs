@@ -1,5 +1,7 @@
 // The data types, enums and *Completed* delegates and event arguments of the Administration proxy that
-// 019 lacks, as Mono's wsdl tool writes them from the running service's WSDL.
+// 019 lacks, as Mono's wsdl tool writes them from the running service's WSDL. Where the console's
+// pages name an enum member otherwise than the server, the member has the page's name and
+// XmlEnumAttribute gives the server's.
 namespace AdminSvc {
     using System.Xml.Serialization;
     using System.Diagnostics;
@@ -25,25 +27,30 @@ namespace AdminSvc {
         Started,
         
         /// <remarks/>
-        Completed_Granted,
+        [System.Xml.Serialization.XmlEnumAttribute("Completed_Granted")]
+        QuestionsPassed,
         
         /// <remarks/>
-        Completed_Declined,
+        [System.Xml.Serialization.XmlEnumAttribute("Completed_Declined")]
+        QuestionsFailed,
         
         /// <remarks/>
         Completed_Failed,
         
         /// <remarks/>
-        Password_Change_Done,
+        [System.Xml.Serialization.XmlEnumAttribute("Password_Change_Done")]
+        PasswordChanged,
         
         /// <remarks/>
         Password_Change_Fail,
         
         /// <remarks/>
-        Request_Canceled,
+        [System.Xml.Serialization.XmlEnumAttribute("Request_Canceled")]
+        Canceled,
         
         /// <remarks/>
-        Unlock_Account_Done,
+        [System.Xml.Serialization.XmlEnumAttribute("Unlock_Account_Done")]
+        Unlocked,
         
         /// <remarks/>
         TimedOut,
@@ -93,7 +100,8 @@ namespace AdminSvc {
         Finished_Withdrawn,
         
         /// <remarks/>
-        Finished_Enrolled,
+        [System.Xml.Serialization.XmlEnumAttribute("Finished_Enrolled")]
+        FinishedEnrolled,
         
         /// <remarks/>
         Finished_Abandoned,
@@ -105,7 +113,8 @@ namespace AdminSvc {
         Finished_Failed,
         
         /// <remarks/>
-        Request_Canceled,
+        [System.Xml.Serialization.XmlEnumAttribute("Request_Canceled")]
+        Canceled,
         
         /// <remarks/>
         TimedOut,
@@ -198,7 +207,8 @@ namespace AdminSvc {
         None = 1,
         
         /// <remarks/>
-        CaseSensitive = 2,
+        [System.Xml.Serialization.XmlEnumAttribute("CaseSensitive")]
+        IsCasePreserved = 2,
     }
     
     /// <remarks/>
@@ -208,16 +218,19 @@ namespace AdminSvc {
     public enum QuestionStatus {
         
         /// <remarks/>
-        Unknown,
+        [System.Xml.Serialization.XmlEnumAttribute("Unknown")]
+        Masked,
         
         /// <remarks/>
-        Available,
+        [System.Xml.Serialization.XmlEnumAttribute("Available")]
+        Enabled,
         
         /// <remarks/>
         Disabled,
         
         /// <remarks/>
-        Unactivated,
+        [System.Xml.Serialization.XmlEnumAttribute("Unactivated")]
+        DisabledNoPoints,
     }
     
     /// <remarks/>
@@ -252,13 +265,16 @@ namespace AdminSvc {
         AD,
         
         /// <remarks/>
-        Oracle,
+        [System.Xml.Serialization.XmlEnumAttribute("Oracle")]
+        OracleDB,
         
         /// <remarks/>
-        SQL,
+        [System.Xml.Serialization.XmlEnumAttribute("SQL")]
+        SQLServer,
         
         /// <remarks/>
-        Unknown,
+        [System.Xml.Serialization.XmlEnumAttribute("Unknown")]
+        STS,
     }
     
     /// <remarks/>
@@ -593,10 +609,12 @@ namespace AdminSvc {
         UserLockedOut = 2,
         
         /// <remarks/>
-        UserResetFail = 4,
+        [System.Xml.Serialization.XmlEnumAttribute("UserResetFail")]
+        FailedSecurityChallengeResponse = 4,
         
         /// <remarks/>
-        UserResetSuccess = 8,
+        [System.Xml.Serialization.XmlEnumAttribute("UserResetSuccess")]
+        SuccessfulPasswordReset = 8,
     }
     
     /// <remarks/>
@@ -1418,7 +1436,8 @@ namespace AdminSvc {
         Score,
         
         /// <remarks/>
-        DateTime,
+        [System.Xml.Serialization.XmlEnumAttribute("DateTime")]
+        TimeResetFirstResolved,
         
         /// <remarks/>
         HostAddress,
@@ -1653,16 +1672,20 @@ namespace AdminSvc {
     public enum SortEnrollBy {
         
         /// <remarks/>
-        Username,
+        [System.Xml.Serialization.XmlEnumAttribute("Username")]
+        ByUserLabel,
         
         /// <remarks/>
-        State,
+        [System.Xml.Serialization.XmlEnumAttribute("State")]
+        ByState,
         
         /// <remarks/>
-        Score,
+        [System.Xml.Serialization.XmlEnumAttribute("Score")]
+        ByScore,
         
         /// <remarks/>
-        DateTime,
+        [System.Xml.Serialization.XmlEnumAttribute("DateTime")]
+        ByDateTime,
     }
     
     /// <remarks/>

@@ -52,7 +52,7 @@ namespace Security.Tests
                 question.QuestionText = text;
                 question.Language = "";
                 question.Required = true;
-                question.Status = AdminSvc.QuestionStatus.Available;
+                question.Status = AdminSvc.QuestionStatus.Enabled;
                 question.AnswerSource = AdminSvc.AnswerSource.UserSupplied;
                 question.CorrectResponseWeight = 5;
                 question.WrongResponseWeight = -5;
@@ -113,11 +113,11 @@ namespace Security.Tests
             Enrol("bob");
             Assert.NotEmpty((AdminSvc.SystemQuestion[])Run(new AdminSvc.QuestionsInfoRequest { Item = new AdminSvc.QuestionSearchByRequired { Required = true } }));
             Assert.Single((AdminSvc.User[])Run(new AdminSvc.UsersInfoRequest { Item = new AdminSvc.UserSearchBySID { SID = "bob" } }));
-            Assert.NotEmpty((AdminSvc.EnrollmentSessionData[])Run(new AdminSvc.EnrollmentsInfoRequest { Item = new AdminSvc.EnrollmentSearchBySID { SID = "bob" }, Sort = AdminSvc.SortEnrollBy.DateTime }));
+            Assert.NotEmpty((AdminSvc.EnrollmentSessionData[])Run(new AdminSvc.EnrollmentsInfoRequest { Item = new AdminSvc.EnrollmentSearchBySID { SID = "bob" }, Sort = AdminSvc.SortEnrollBy.ByDateTime }));
             Assert.Empty((AdminSvc.ResetSessionData[])Run(new AdminSvc.ResetsInfoRequest { Item = new AdminSvc.ResetSearchBySID { SID = "bob" } }));
             Assert.Equal(10, ((AdminSvc.ResetServiceParameters)Run(new AdminSvc.ParametersInfoRequest())).AuthenticationSuccessLevel);
             AdminSvc.SystemConfiguration configuration = (AdminSvc.SystemConfiguration)Run(new AdminSvc.SystemConfigurationInfoRequest { LoadStorage = true, LoadNTService = true });
-            Assert.Equal(AdminSvc.StorageType.SQL, configuration.Storage.StorageType);
+            Assert.Equal(AdminSvc.StorageType.SQLServer, configuration.Storage.StorageType);
             Assert.True(configuration.NTService.IsRunning);
             Assert.NotNull((AdminSvc.ConnectorInfo)Run(new AdminSvc.GetConnectorsRequest()));
             Assert.Contains("RegistryTree", (string)Run(new AdminSvc.GUISchemaInfoRequest()));

@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using System.Text;
 using AdminSvc;
-using AdminFrame;
+using AdminFrame = ManagementClient.AdminFrame;
 
 namespace ManagementClient
 {

@@ -991,6 +991,8 @@ namespace AdminSvc {
         
         private bool enableTempPasswordModeField;
         
+        private Logging loggingField;
+        
         /// <remarks/>
         public int UserLockoutHours {
             get {
@@ -1158,6 +1160,16 @@ namespace AdminSvc {
             }
             set {
                 this.enableTempPasswordModeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Logging Logging {
+            get {
+                return this.loggingField;
+            }
+            set {
+                this.loggingField = value;
             }
         }
     }

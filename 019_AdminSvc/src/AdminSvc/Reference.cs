@@ -72,10 +72,12 @@ namespace AdminSvc {
 		DoNothing,
 		
 		/// <remarks/>
-		ServiceOnly,
+		[System.Xml.Serialization.XmlEnumAttribute("ServiceOnly")]
+		All,
 		
 		/// <remarks/>
-		LoggingOnly,
+		[System.Xml.Serialization.XmlEnumAttribute("LoggingOnly")]
+		Logging,
 	}
 	
 	/// <remarks/>
