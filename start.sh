@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the program (the README's start command): installs what is missing, builds the base folder
 # deploy/, and starts PostgreSQL, the reset NT service stand-in, fastcgi-mono-server4 with the web
-# applications and nginx on 127.0.0.1. `bash start.sh stop` stops what it started. Run it as root.
+# applications (a copy of deploy/ for each instance) and nginx on 127.0.0.1. `bash start.sh stop` stops what it started. Run it as root.
 # Settings: SECURITY_HTTP_PORT (8080), SECURITY_NT_PORT (4200), SECURITY_DB (security);
 # SECURITY_FRESH=1 starts from an empty configuration and database.
 set -euo pipefail
@@ -58,10 +58,17 @@ SQL
 nohup mono "$root/stubs/ResetNTService/bin/Debug/ResetNTService.exe" "$nt_port" "$state/accounts.txt" \
   > "$state/logs/ntservice.log" 2>&1 & echo $! > "$state/ntservice.pid"
 
-# The web applications under fastcgi-mono-server4, behind nginx.
+# The web applications under fastcgi-mono-server4, behind nginx: each instance serves its own copy
+# of the base folder, whose proxies call this instance's web services.
+site="$state/site"
+mkdir -p "$site"
 apps=""
-for app in WebServices ManagementClient ResetClient EnrollmentClient; do
-  [ -d "$root/deploy/$app" ] && apps="$apps,/${app,,}:$root/deploy/$app/"
+for app in WebServices ManagementClient ResetClient EnrollmentClient Images; do
+  [ -d "$root/deploy/$app" ] || continue
+  cp -a -u "$root/deploy/$app" "$site/"
+  [ -e "$site/$app/web.config" ] || continue
+  sed -i "s|http://127.0.0.1:[0-9]*/webservices/|http://127.0.0.1:$http_port/webservices/|" "$site/$app/web.config"
+  apps="$apps,/${app,,}:$site/$app/"
 done
 nohup fastcgi-mono-server4 "/applications=${apps#,}" "/socket=tcp:127.0.0.1:$fcgi_port" \
   > "$state/logs/fastcgi.log" 2>&1 & echo $! > "$state/fastcgi.pid"
@@ -76,7 +83,7 @@ http {
   client_body_temp_path $state/nginx-body;
   server {
     listen 127.0.0.1:$http_port;
-    root $root/deploy;
+    root $site;
     location / {
       fastcgi_pass 127.0.0.1:$fcgi_port;
       include /etc/nginx/fastcgi_params;

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/AdminFrame.master" AutoEventWireup="true" CodeFile="enrollments.aspx.cs" Inherits="ManagementClient.enrollments" %>
+<%@ Page Language="C#" MasterPageFile="~/AdminFrame.master" AutoEventWireup="true" CodeBehind="enrollments.aspx.cs" Inherits="ManagementClient.enrollments" %>
 <asp:Content ID="content1" ContentPlaceHolderID="contentMain" runat="server">
 <form runat="server">
 	<p class="message"><asp:Label id="labelMessage" runat="server" CssClass="br_forecolor" EnableViewState="False"></asp:Label></p>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/AdminFrame.master" Inherits="ManagementClient.questions" CodeFile="questions.aspx.cs" validaterequest="false"%>
+<%@ Page Language="C#" MasterPageFile="~/AdminFrame.master" Inherits="ManagementClient.questions" CodeBehind="questions.aspx.cs" validaterequest="false"%>
 
 <asp:Content ContentPlaceHolderID="contentMain" ID="contentMain" Runat="Server">
 <p class="message">

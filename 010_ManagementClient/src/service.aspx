@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/AdminFrame.master" AutoEventWireup="true" CodeFile="service.aspx.cs" Inherits="ManagementClient.service" %>
+<%@ Page Language="C#" MasterPageFile="~/AdminFrame.master" AutoEventWireup="true" CodeBehind="service.aspx.cs" Inherits="ManagementClient.service" %>
 <asp:Content ID="content1" ContentPlaceHolderID="contentMain" runat="server">
 <form id="formService" runat="server">
 	<p class="message"><asp:Label id="labelMessage" runat="server" CssClass="br_forecolor"></asp:Label></p>

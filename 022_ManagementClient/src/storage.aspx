@@ -1,4 +1,4 @@
-<%@ Page Language="c#" MasterPageFile="~/AdminFrame.master" AutoEventWireup="true" CodeFile="storage.aspx.cs" Inherits="ManagementClient.storage" %>
+<%@ Page Language="c#" MasterPageFile="~/AdminFrame.master" AutoEventWireup="true" CodeBehind="storage.aspx.cs" Inherits="ManagementClient.storage" %>
 <asp:Content ID="content1" ContentPlaceHolderID="contentMain" runat="server">
 <p class="message"><asp:Label ID="labelMessage" runat="server" EnableViewState="False" CssClass="br_forecolor"></asp:Label></p>
 <asp:Panel ID="panelStorage" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Debug="true" MasterPageFile="~/AdminFrame.master" CodeFile="logging.aspx.cs" Inherits="ManagementClient.logging" %>
+<%@ Page Language="C#" Debug="true" MasterPageFile="~/AdminFrame.master" CodeBehind="logging.aspx.cs" Inherits="ManagementClient.logging" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="contentMain" runat="server">
 <form id="formLogging" runat="server">
 	<p />

@@ -1,4 +1,4 @@
-<%@ Page language="c#" MasterPageFile="~/AdminFrame.master" CodeFile="alerts.aspx.cs" Inherits="ManagementClient.alerts" %>
+<%@ Page language="c#" MasterPageFile="~/AdminFrame.master" CodeBehind="alerts.aspx.cs" Inherits="ManagementClient.alerts" %>
 <asp:Content ContentPlaceHolderID="contentMain" ID="main" runat="server">
 <form id="formSettings" runat="server">
 	<asp:RequiredFieldValidator EnableClientScript=false id="requireFromEmail" runat="server" ControlToValidate="txtFromAddress" Display="None" />

@@ -154,7 +154,7 @@ namespace ManagementClient
 				new object[] { GuiHelper.GetString("Admin.Common~SubResetService"),           "service.aspx",          TopNav.System,        SecondNav.System_NTService,      "Reset_Service" },
 				new object[] { GuiHelper.GetString("Admin.Common~SubConnectors"),             "connectors.aspx",       TopNav.System,        SecondNav.System_Connectors,     "Connectors" },
 				new object[] { GuiHelper.GetString("Admin.Common~SubSettings"),               "settings.aspx",         TopNav.Settings,      SecondNav.Settings_Settings,     "Settings" },
-				new object[] { GuiHelper.GetString("Admin.Common~SubPasswordComplexity"),     "passwordpolicy.aspx",   TopNav.Settings,      SecondNav.Settings_PasswordPolicy, "Password_Complexity"},
+				new object[] { GuiHelper.GetString("Admin.Common~SubPasswordComplexity"),     "passwordPolicy.aspx",   TopNav.Settings,      SecondNav.Settings_PasswordPolicy, "Password_Complexity"},
 				new object[] { GuiHelper.GetString("Admin.Common~SubAlerts"),                 "alerts.aspx",           TopNav.Settings,      SecondNav.Settings_Alerts,       "Alerts" },
 				new object[] { GuiHelper.GetString("Admin.Common~SubLogging"),                "logging.aspx",          TopNav.Settings,      SecondNav.Settings_Logging,      "Logging" },
 				new object[] { GuiHelper.GetString("Admin.Common~SubEnrollmentGUI"),          "ui.aspx",               TopNav.Settings,      SecondNav.Settings_EnrollmentGUI,"Enrollment_UI" },
@@ -348,12 +348,9 @@ namespace ManagementClient
 			get
 			{
 				string sWebServiceDirectory = System.AppDomain.CurrentDomain.BaseDirectory;
-				// The web services folder is taken as a sibling of the "\managementclient\" folder
-				// in the application's base path. For example, "C:\App\ManagementClient\" becomes
-				// "C:\App\webservices". If that folder name is absent, IndexOf returns -1 and
-				// Substring throws before the try block, so that exception is not turned into
-				// null.
-				sWebServiceDirectory = sWebServiceDirectory.Substring(0, sWebServiceDirectory.ToLower().IndexOf("\\managementclient\\"))+"\\webservices";
+				// The web services folder is a sibling of the application's folder. For example,
+				// "C:\App\ManagementClient\" becomes "C:\App\WebServices".
+				sWebServiceDirectory = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sWebServiceDirectory.TrimEnd('\\', System.IO.Path.DirectorySeparatorChar)), "WebServices");
 				// Any failure from GetInstance is swallowed, so callers must handle a null result.
 				try { return Settings.GetInstance(sWebServiceDirectory); }
 				catch { return null; }
