@@ -163,7 +163,8 @@ namespace ManagementClient
                 return;
 
             AdminSvc.ModifyServiceParametersRequest oRequest = new AdminSvc.ModifyServiceParametersRequest();
-            oRequest.Parameters = new AdminSvc.ResetServiceParameters();
+            // The parameters the page does not show are kept as they are.
+            oRequest.Parameters = (AdminSvc.ResetServiceParameters)AdminFrame.WebService.ExecuteRequest(new AdminSvc.ParametersInfoRequest()).Item;
 
             // setting this param decides which all values are to be set
             oRequest.ParametersFilter = AdminSvc.ModifyServiceParametersFilter.All;
