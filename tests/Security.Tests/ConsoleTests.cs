@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Security.Tests
@@ -57,6 +61,43 @@ namespace Security.Tests
             page = WebForm.Get(Page("alerts.aspx"));
             Assert.Equal("admin@example.org", page.Fields[page.Name("txtToAddress")]);
             Assert.True(page.Fields.ContainsKey(page.Name("ckEnableAlerts")));
+
+            // The test mail goes to the mail server saved: a listener of the test's own on port 25.
+            TcpListener smtp = new TcpListener(IPAddress.Loopback, 25);
+            smtp.Start();
+            Task<string> mail = Task.Run(() => ReceiveMail(smtp));
+            Assert.Contains("Send email success", page.Post("btTest").Text);
+            Assert.Contains("RCPT TO: <admin@example.org>", mail.Result);
+            Assert.Contains("Test email subject", mail.Result);
+            smtp.Stop();
+        }
+
+        private static string ReceiveMail(TcpListener listener)
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            {
+                NetworkStream stream = client.GetStream();
+                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                StringBuilder received = new StringBuilder();
+                writer.WriteLine("220 localhost");
+                bool data = false;
+                for (string line = reader.ReadLine(); line != null; line = reader.ReadLine())
+                {
+                    received.AppendLine(line);
+                    if (data)
+                    {
+                        if (line == ".") { data = false; writer.WriteLine("250 OK"); }
+                        continue;
+                    }
+                    string command = line.ToUpperInvariant();
+                    if (command.StartsWith("DATA")) { data = true; writer.WriteLine("354 go on"); }
+                    else if (command.StartsWith("QUIT")) { writer.WriteLine("221 bye"); break; }
+                    else if (command.StartsWith("EHLO")) writer.WriteLine("250 localhost");
+                    else writer.WriteLine("250 OK");
+                }
+                return received.ToString();
+            }
         }
 
         [Fact]
@@ -107,6 +148,8 @@ namespace Security.Tests
             Assert.Equal("color;336699", page.Fields["GUI_Reset_Colors_Background_value"]);
             Assert.Contains("background-color: #336699", File.ReadAllText(Path.Combine(Path.GetDirectoryName(WebServiceTests.Accounts), "site", "ResetClient", "reset.css")));
             Assert.Contains("Page background colour", WebForm.Get(Page("ui.aspx")).Text);
+            WebForm editor = WebForm.Get(Page("propertyEditor.aspx?field=GUI_Reset_Colors_Background&type=Color&value=color%3B336699"));
+            Assert.Equal("336699", editor.Fields["txtRGB"]);
         }
 
         [Fact]

@@ -6,8 +6,9 @@ function goHelp(section) {
 
 // Opens the property editor for a setting of the end-user pages (ui.aspx).
 function openWindow(field, type) {
-  window.open('propertyEditor.aspx?field=' + encodeURIComponent(field) + '&type=' + encodeURIComponent(type),
-    'propertyEditor', 'width=420,height=320,resizable=yes');
+  var hidden = document.getElementsByName(field + '_value')[0];
+  window.open('propertyEditor.aspx?field=' + encodeURIComponent(field) + '&type=' + encodeURIComponent(type) +
+    '&value=' + encodeURIComponent(hidden ? hidden.value : ''), 'propertyEditor', 'width=420,height=320,resizable=yes');
 }
 
 // Keeps a boolean setting's hidden field in step with its checkbox (ui.aspx).
