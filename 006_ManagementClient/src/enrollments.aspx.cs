@@ -145,7 +145,9 @@ namespace ManagementClient
 
 		private void ReadSortCookie()
 		{
-			string strId = Request.Cookies[SORT_COOKIE].Value;
+			// On the first visit the cookie set just before is not in the request (Mono does not
+			// copy response cookies into it), and the defaults stand.
+			string strId = (Request.Cookies[SORT_COOKIE] == null ? null : Request.Cookies[SORT_COOKIE].Value);
 			if ((null == strId) || !SSPRHelper.Helper.IsNumber(strId))
 				return;
 

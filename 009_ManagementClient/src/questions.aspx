@@ -75,7 +75,7 @@
 					<%= ManagementClient.GuiHelper.GetString("Admin.Questions~AnswerSource") %>
 				</td>
 				<td class="cell_end" height="31">
-					<asp:DropDownList ID="cbAnswerSource" CssClass="textbox" autopostback="true" runat="server"/>
+					<asp:DropDownList ID="cbAnswerSource" CssClass="textbox" autopostback="true" OnSelectedIndexChanged="cbAnswerSource_SelectedIndexChanged" runat="server"/>
 				</td></tr>
 			<asp:Panel ID="panelAnswerAttribute" runat="server">
 				<tr>
@@ -160,6 +160,8 @@
 <script language="javascript">
 function OnSubmit()
 {
+	if (bDoWeightCheck && !askClone())
+		return false;
 	if (!confirm('<%= ManagementClient.GuiHelper.GetString("Admin.Questions~ConfirmWeightChange") %>'))
 		return false;
 	

@@ -88,7 +88,7 @@ namespace ManagementClient {
             }
         }
 
-        private void cbAnswerSource_SelectedIndexChanged( object sender, EventArgs e ) {
+        protected void cbAnswerSource_SelectedIndexChanged( object sender, EventArgs e ) {
             // Hidden fields are emitted only in the response that registers them, so every
             // postback that stays on the details form must re-register them.
             ReRegisterHiddenFields();

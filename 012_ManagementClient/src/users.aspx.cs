@@ -88,8 +88,8 @@ namespace ManagementClient
 				// Delete stays hidden until a list containing an enrolled user has been shown.
 				this.btDelete.Visible = false;
 
-				// Register that the search button will resubmit the page on enter key
-				this.Page.RegisterHiddenField( EVENT_TARGET, this.btSearch.ID );
+				// Pressing Enter searches: the search button is the form's default button. The
+				// page does not register __EVENTTARGET itself, which the form already writes.
 			}
 		}
 
@@ -154,9 +154,9 @@ namespace ManagementClient
 
 			// Check if they clicked on a user in the results list
 			string szSelectedSid = null;
-			// Each user link's ID is the SID, so a clicked name posts back its SID as the event
-			// target. The check ignores case.
-			if( szTarget.ToLower().StartsWith( "s-" ) )
+			// Each user link's ID is the SID (the login ID), so any target other than the search
+			// button is a clicked name posting back its SID.
+			if( szTarget != this.btSearch.ID )
 			{
 				szSelectedSid = szTarget;
 			}
@@ -177,9 +177,6 @@ namespace ManagementClient
 				// one round trip.
 				this.Page.RegisterHiddenField( TOKEN_SID, szSelectedSid );
 
-				// Reset the event target to prevent interfering with submitting the page - (ie. pressing enter)
-				this.Page.RegisterHiddenField( EVENT_TARGET, null );
-
 				DisplayUserDetails( szSelectedSid );
 			}
 
@@ -187,8 +184,6 @@ namespace ManagementClient
 			// leftover SID reopened.
 			if( szTarget == this.btSearch.ID )
 			{
-				// Restored so that pressing Enter on the next submit searches again.
-				this.Page.RegisterHiddenField( EVENT_TARGET, this.btSearch.ID );
 				DisplayUsers();
 			}
 		}
@@ -268,7 +263,7 @@ namespace ManagementClient
 				ckUser.EnableViewState = false;
 				// The braces keep this ID distinct from the link's ID, which is the bare SID.
 				// Browsers post only checked boxes, so btDelete_Click finds the selected users by
-				// looking for form keys whose last segment starts with "{s-".
+				// looking for form keys whose last segment is in braces.
 				ckUser.ID = @"{" + user.SID + @"}";
 						
 				LinkButton lnkUser = new LinkButton();
@@ -522,7 +517,7 @@ namespace ManagementClient
 				// control ID, e.g. "tbl$row$cell${S-1-5-21}" gives "{S-1-5-21}" and then
 				// "S-1-5-21" once the braces are trimmed.
 				string[] aParts = cb_id.Split( '$' );
-				if( aParts[aParts.Length - 1].ToLower().StartsWith( "{s-" ) )							
+				if( aParts[aParts.Length - 1].StartsWith( "{" ) && aParts[aParts.Length - 1].EndsWith( "}" ) )							
 				{
 					oCheckedSIDs.Add( aParts[aParts.Length - 1].TrimStart('{').TrimEnd('}') );
 				}

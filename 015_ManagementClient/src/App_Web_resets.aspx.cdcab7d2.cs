@@ -177,7 +177,9 @@ namespace ManagementClient {
         /// place.
         /// </summary>
         private void ReadSortCookie() {
-            string sort = Request.Cookies[SORT_COOKIE].Value;
+            // On the first visit the cookie set just before is not in the request (Mono does not
+            // copy response cookies into it), and the defaults stand.
+            string sort = (Request.Cookies[SORT_COOKIE] == null ? null : Request.Cookies[SORT_COOKIE].Value);
 
             if ((sort == null) || !SSPRHelper.Helper.IsNumber(sort)) {
                 return;

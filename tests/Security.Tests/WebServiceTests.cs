@@ -61,6 +61,16 @@ namespace Security.Tests
             }
         }
 
+        /// <summary>
+        /// The answer the tests give: their own for the questions they know, and one for the
+        /// questions other tests add.
+        /// </summary>
+        internal static string Answer(string question)
+        {
+            string answer;
+            return ServiceTests.Answers.TryGetValue(question, out answer) ? answer : "answer";
+        }
+
         internal static void Enrol(string name)
         {
             EnsureQuestions();
@@ -72,7 +82,7 @@ namespace Security.Tests
                 if (!next.Succeeded)
                     break;
                 EnrollSvc.SystemQuestion question = (EnrollSvc.SystemQuestion)next.Item;
-                Assert.True(enrollment.AnswerQuestion(new EnrollSvc.EnrollmentAnswer { GUID = question.GUID, Answer = ServiceTests.Answers[question.QuestionText], IsSystemQuestion = true }).Succeeded);
+                Assert.True(enrollment.AnswerQuestion(new EnrollSvc.EnrollmentAnswer { GUID = question.GUID, Answer = Answer(question.QuestionText), IsSystemQuestion = true }).Succeeded);
             }
             EnrollSvc.EnrollmentOperation finish = enrollment.FinishEnrollment();
             Assert.True(finish.Succeeded, finish.Item as string);
@@ -90,7 +100,7 @@ namespace Security.Tests
             {
                 ResetSvc.ResetOperationResult next = reset.resetUserQuestion(new ResetSvc.ResetNextQuestionRequest());
                 ResetSvc.SystemQuestion question = (ResetSvc.SystemQuestion)next.Item;
-                Assert.True(reset.resetUserAnswer(new ResetSvc.ResetAnswerQuestionRequest { Answer = ServiceTests.Answers[question.QuestionText] }).Succeeded);
+                Assert.True(reset.resetUserAnswer(new ResetSvc.ResetAnswerQuestionRequest { Answer = Answer(question.QuestionText) }).Succeeded);
             }
             ResetSvc.ResetOperationResult finish = reset.resetUserFinish(new ResetSvc.ResetFinishRequest { NewPassword = "Changed-2" });
             Assert.True(finish.Succeeded, finish.Item as string);

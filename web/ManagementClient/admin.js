@@ -77,3 +77,42 @@ function onHover(id, on) {
   var button = document.getElementById(id);
   if (button) button.style.opacity = on ? '0.8' : '1';
 }
+
+// Questions page: trims a field's text.
+function Trim(text) {
+  return text.replace(/^\s+|\s+$/g, '');
+}
+
+// Questions page: posts every entry of an allow or deny list.
+function selectAllInListBox(id) {
+  var list = document.getElementById(id);
+  if (list) for (var i = 0; i < list.options.length; i++) list.options[i].selected = true;
+}
+
+// Questions page: the buttons named act on the list's selection, so they follow it.
+function OnListBoxChange(list, buttons) {
+  var box = byName(list);
+  var names = buttons.split(',');
+  for (var i = 0; i < names.length; i++) {
+    var button = byName(names[i]);
+    if (button) button.disabled = !box || box.selectedIndex < 0;
+  }
+}
+
+// Questions page: saving a question that exists first asks (questionClone.aspx) whether to change
+// it in place or to disable it and save a copy; the answer travels in the CloneQuestion field.
+var cloneAsked = false;
+function askClone() {
+  var guid = document.getElementsByName('Guid')[0];
+  if (cloneAsked || !guid || guid.value == '') return true;
+  window.open('questionClone.aspx', 'questionClone', 'width=520,height=360,resizable=yes');
+  return false;
+}
+
+function cloneChosen(clone) {
+  cloneAsked = true;
+  var field = document.getElementsByName('CloneQuestion')[0];
+  if (field) field.value = clone ? 'True' : 'False';
+  var button = byName('btSubmit');
+  if (button) button.click();
+}

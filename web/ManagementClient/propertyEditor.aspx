@@ -2,7 +2,7 @@
 <html>
 	<head>
 		<title><%= ManagementClient.GuiHelper.GetString("Admin.UI~Title") %></title>
-		<link rel="stylesheet" type="text/css" href="admin.css" />
+		<link rel="stylesheet" type="text/css" href="sspr.css" />
 		<script type="text/javascript" src="admin.js"></script>
 		<script type="text/javascript">
 			// The setting this editor was opened for, and its value as "type;value".
