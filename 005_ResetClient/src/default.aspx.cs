@@ -109,7 +109,7 @@ namespace ResetClient
         {
            try
            {
-              if (Ssprops.Instance.VerifyUserAnswer(txtUsername.Text, this.QuestionNumber, txtAnswer.Text))
+              if (Ssprops.Instance.VerifyUserAnswer(this.Username, this.QuestionNumber, txtAnswer.Text))
               {
                  this.ClearSessionVariable(this.CantVerifyCount);
                  this.GoToTab(1);
@@ -117,7 +117,7 @@ namespace ResetClient
               else
               {
                  this.IncrementSessionVariable(this.CantVerifyCount);
-                 Ssprops.Instance.IncrementAttemptsOnUser(txtUsername.Text);
+                 Ssprops.Instance.IncrementAttemptsOnUser(this.Username);
 
                  if (ConfigurationManager.AppSettings["AskNextQuestion"] == "yes")
                  {
@@ -176,7 +176,7 @@ namespace ResetClient
               }
               else
               {
-                 Ssprops.Instance.IncrementAttemptsOnUser(txtUsername.Text);
+                 Ssprops.Instance.IncrementAttemptsOnUser(this.Username);
                  this.GoToTab(1);
               }
            }
@@ -207,9 +207,9 @@ namespace ResetClient
                  bool result = true;
 
                  if (this.GetSessionVariable(this.CantVerifyCount) >= 1)
-                    result =  Ssprops.Instance.ChangePassword(txtUsername.Text, txtNewPassword.Text);
+                    result =  Ssprops.Instance.ChangePassword(this.Username, txtNewPassword.Text);
                  else
-                    result = Ssprops.Instance.ChangePasswordForAuthUser(txtUsername.Text, txtNewPassword.Text);
+                    result = Ssprops.Instance.ChangePasswordForAuthUser(this.Username, txtNewPassword.Text);
                  
                  if (result == false)
                  {
