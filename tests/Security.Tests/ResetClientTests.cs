@@ -36,7 +36,7 @@ namespace Security.Tests
             WebForm page = WebForm.Get(Url).Set("txtUsername", name).Post("btOK");
             for (int i = 0; i < 30 && page.Html.Contains("id=\"txtAnswer\""); i++)
             {
-                string question = System.Text.RegularExpressions.Regex.Match(page.Html, "id=\"labelQuestion\">([^<]*)<").Groups[1].Value;
+                string question = System.Text.RegularExpressions.Regex.Match(page.Html, "id=\"labelQuestion\"[^>]*>([^<]*)<").Groups[1].Value;
                 page = page.Set("txtAnswer", correctly ? WebServiceTests.Answer(System.Web.HttpUtility.HtmlDecode(question)) : "wrong").Post("btAnswer");
             }
             return page;
