@@ -54,7 +54,7 @@ SELECT format('CREATE DATABASE %I OWNER security', :'db') WHERE NOT EXISTS (SELE
 SQL
 
 # The reset NT service stand-in, over its own account file.
-[ -e "$state/accounts.txt" ] || printf 'alice\tWelcome-1\t1\nbob\tWelcome-1\t1\n' > "$state/accounts.txt"
+[ -e "$state/accounts.txt" ] || printf 'alice\tWelcome-1\t1\nbob\tWelcome-1\t1\ncarol\tWelcome-1\t1\ndave\tWelcome-1\t1\n' > "$state/accounts.txt"
 nohup mono "$root/stubs/ResetNTService/bin/Debug/ResetNTService.exe" "$nt_port" "$state/accounts.txt" \
   > "$state/logs/ntservice.log" 2>&1 & echo $! > "$state/ntservice.pid"
 

@@ -207,7 +207,7 @@ namespace EnrollmentClient
             EnrollSvc.EnrollmentOperation oStart = oService.StartEnrollment(Username, EnrollSvc.EnrollmentActivity.enroll, txtEmail.Text.Trim(), lbLanguages.SelectedValue);
             if (!oStart.Succeeded)
             {
-                labelStartError.Text = Server.HtmlEncode(oStart.Item as string);
+                labelStartError.Text = Server.HtmlEncode(oStart.Result.ResultInfo);
                 return;
             }
             EnrollSvc.EnrollmentOperation oStatus = oService.GetEnrollmentSessionStatus();
@@ -233,7 +233,7 @@ namespace EnrollmentClient
             {
                 ShowPanel(panelCredentials);
                 inlineError.Visible = true;
-                labelCredentialsError.Text = Server.HtmlEncode(oResult.Item as string);
+                labelCredentialsError.Text = Server.HtmlEncode(oResult.Result.ResultInfo);
                 return;
             }
             ShowNextQuestion(oService);
@@ -311,7 +311,7 @@ namespace EnrollmentClient
             EnrollSvc.EnrollmentOperation oResult = oService.AnswerQuestion(oAnswer);
             if (!oResult.Succeeded)
             {
-                labelInstruction.Text = Server.HtmlEncode(oResult.Item as string);
+                labelInstruction.Text = Server.HtmlEncode(oResult.Result.ResultInfo);
                 return;
             }
             ShowNextQuestion(oService);

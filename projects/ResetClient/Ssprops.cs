@@ -84,7 +84,7 @@ namespace ResetClient
                 oStart.Language = string.Empty;
                 ResetSvc.ResetOperationResult oStarted = oService.resetPasswordStart(oStart);
                 if (!oStarted.Succeeded)
-                    throw new SSPRDataException(oStarted.Item as string);
+                    throw new SSPRDataException(oStarted.ResultInfo);
                 Session[SESSION_USER] = strUsername;
                 Session[SESSION_QUESTION] = 0;
             }

@@ -221,7 +221,7 @@ namespace Dorvinor.vgoSSR.ResetService
             List<Question> oQuestions = new List<Question>();
             foreach (SystemQuestion oQuestion in questionList)
             {
-                if (string.Equals(oQuestion.Language, locale ?? string.Empty, StringComparison.OrdinalIgnoreCase))
+                if (oQuestion.Status == QuestionStatus.Available && string.Equals(oQuestion.Language, locale ?? string.Empty, StringComparison.OrdinalIgnoreCase))
                     oQuestions.Add(oQuestion.ToQuestion());
             }
             return oQuestions.ToArray();
