@@ -2,7 +2,8 @@
 # Starts the program (the README's start command): installs what is missing, builds the base folder
 # deploy/, and starts PostgreSQL, the reset NT service stand-in, fastcgi-mono-server4 with the web
 # applications (a copy of deploy/ for each instance) and nginx on 127.0.0.1. `bash start.sh stop` stops what it started. Run it as root.
-# Settings: SECURITY_HTTP_PORT (8080), SECURITY_NT_PORT (4200), SECURITY_DB (security);
+# Settings: SECURITY_HTTP_PORT (8080), SECURITY_NT_PORT (4200), SECURITY_LDAP_PORT (3389),
+# SECURITY_DB (security);
 # SECURITY_FRESH=1 starts from an empty configuration and database.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -10,6 +11,7 @@ root="$PWD"
 http_port="${SECURITY_HTTP_PORT:-8080}"
 fcgi_port=$((http_port + 1000))
 nt_port="${SECURITY_NT_PORT:-4200}"
+ldap_port="${SECURITY_LDAP_PORT:-3389}"
 db="${SECURITY_DB:-security}"
 state="$root/deploy/state-$http_port"
 
@@ -31,6 +33,7 @@ command -v mono >/dev/null || need+=(mono-complete)
 command -v fastcgi-mono-server4 >/dev/null || need+=(mono-fastcgi-server4)
 command -v nginx >/dev/null || need+=(nginx)
 dpkg -s postgresql >/dev/null 2>&1 || need+=(postgresql)
+command -v slapd >/dev/null || need+=(slapd)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y "${need[@]}"
@@ -57,6 +60,13 @@ SQL
 [ -e "$state/accounts.txt" ] || printf 'alice\tWelcome-1\t1\nbob\tWelcome-1\t1\ncarol\tWelcome-1\t1\ndave\tWelcome-1\t1\n' > "$state/accounts.txt"
 nohup mono "$root/stubs/ResetNTService/bin/Debug/ResetNTService.exe" "$nt_port" "$state/accounts.txt" \
   > "$state/logs/ntservice.log" 2>&1 & echo $! > "$state/ntservice.pid"
+
+# The domain's directory stand-in: slapd on 127.0.0.1 with the users and groups of stubs/Domain.
+rm -rf "$state/ldap"
+mkdir -p "$state/ldap"
+sed "s|@DIR@|$root/stubs/Domain|; s|@STATE@|$state|g" stubs/Domain/slapd.conf > "$state/slapd.conf"
+slapadd -q -f "$state/slapd.conf" -l stubs/Domain/domain.ldif
+slapd -f "$state/slapd.conf" -h "ldap://127.0.0.1:$ldap_port/"
 
 # The web applications under fastcgi-mono-server4, behind nginx: each instance serves its own copy
 # of the base folder, whose proxies call this instance's web services.
@@ -111,7 +121,7 @@ if [ ! -e "$state/configured" ]; then
 <ExecuteRequest xmlns="http://www.dorvinor.com"><ModifySystemConfigurationRequest><SystemConfiguration>
 <Storage><StorageType>SQL</StorageType><ServerPort>0</ServerPort><UseSSL>false</UseSSL><InitStorage>true</InitStorage>
 <UserName>security</UserName><Password>security</Password><ConnectionString>$connection</ConnectionString><Timeout>30</Timeout></Storage>
-<NTService><IsSet>false</IsSet><IsRunning>false</IsRunning><Port>$nt_port</Port></NTService>
+<NTService><IsSet>false</IsSet><IsRunning>false</IsRunning><Port>$nt_port</Port><Domain>127.0.0.1:$ldap_port</Domain></NTService>
 </SystemConfiguration></ModifySystemConfigurationRequest></ExecuteRequest>
 </soap:Body></soap:Envelope>
 SOAP
@@ -124,3 +134,4 @@ for app in ManagementClient ResetClient EnrollmentClient; do
   [ -d "$root/deploy/$app" ] && echo "$app: $base/${app,,}/"
 done
 echo "NT service stand-in on 127.0.0.1:$nt_port, accounts in $state/accounts.txt"
+echo "Domain directory stand-in on 127.0.0.1:$ldap_port (the domain setting)"

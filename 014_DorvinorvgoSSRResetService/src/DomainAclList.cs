@@ -49,7 +49,9 @@ namespace Dorvinor.vgoSSR.ResetService
             {
                 SSPRAcl record = new SSPRAcl();
                 record.Description = (string)sr.Properties["Name"][0];
-                byte[] objectSid = (byte[])sr.Properties["objectSid"][0];
+                // Mono's System.DirectoryServices hands binary values over as UTF-8 text.
+                object value = sr.Properties["objectSid"][0];
+                byte[] objectSid = value as byte[] ?? System.Text.Encoding.UTF8.GetBytes((string)value);
                 SecurityIdentifier sid = new SecurityIdentifier(objectSid, 0);
                 record.SID = sid.ToString();
                 string strSecurity = (string)sr.Properties["objectCategory"][0];

@@ -105,12 +105,12 @@ namespace Security.Tests
         {
             WebForm page = WebForm.Get(Page("service.aspx"));
             Assert.Contains("Started", page.Text);
-            page.Set("txtUserName", "resetter").Set("txtPassword", "Secret-1").Set("txtConfirm", "Secret-1").Set("txtDomain", "127.0.0.1");
+            page.Set("txtUserName", "resetter").Set("txtPassword", "Secret-1").Set("txtConfirm", "Secret-1").Set("txtDomain", WebServiceTests.Domain);
             Assert.Contains("Save success", page.Post("btSubmit").Text);
             Assert.Contains("resetter", WebForm.Get(Page("service.aspx")).Text);
 
             page = WebForm.Get(Page("service.aspx")).Set("txtUserName", "resetter").Set("txtPassword", "Secret-1").Set("txtConfirm", "Other-2");
-            Assert.Equal("127.0.0.1", page.Fields[page.Name("txtDomain")]);
+            Assert.Equal(WebServiceTests.Domain, page.Fields[page.Name("txtDomain")]);
             Assert.Contains("Passwords do not match", page.Post("btSubmit").Text);
         }
 

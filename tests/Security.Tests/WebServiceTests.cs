@@ -13,6 +13,7 @@ namespace Security.Tests
     {
         internal static readonly string BaseUrl = Environment.GetEnvironmentVariable("SECURITY_WEB_URL") ?? "http://127.0.0.1:8090";
         internal static readonly string Accounts = Environment.GetEnvironmentVariable("SECURITY_WEB_ACCOUNTS");
+        internal static readonly string Domain = Environment.GetEnvironmentVariable("SECURITY_DOMAIN") ?? "127.0.0.1:3489";
 
         internal static AdminSvc.Administration Admin()
         {
