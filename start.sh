@@ -100,6 +100,7 @@ http {
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
     }
+    location /Images/ { }
   }
 }
 NGINX

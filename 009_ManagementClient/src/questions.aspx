@@ -168,9 +168,9 @@ function OnSubmit()
 	<%= txtCorrectWeight.ClientID %>.value = Trim(<%= txtCorrectWeight.ClientID %>.value);
 	<%= txtWrongWeight.ClientID %>.value = Trim(<%= txtWrongWeight.ClientID %>.value);
 	<%= txtQuestionText.ClientID %>.value = Trim(<%= txtQuestionText.ClientID %>.value);
-	<%= txtLocalizedText.ClientID %>.value = Trim(<%= txtLocalizedText.ClientID %>.value);
-	<%= txtAnswerText.ClientID %>.value = Trim(<%= txtAnswerText.ClientID %>.value);
-	<%= txtAnswerAttribute.ClientID %>.value = Trim(<%= txtAnswerAttribute.ClientID %>.value);
+	if (window.<%= txtLocalizedText.ClientID %>) <%= txtLocalizedText.ClientID %>.value = Trim(<%= txtLocalizedText.ClientID %>.value);
+	if (window.<%= txtAnswerText.ClientID %>) <%= txtAnswerText.ClientID %>.value = Trim(<%= txtAnswerText.ClientID %>.value);
+	if (window.<%= txtAnswerAttribute.ClientID %>) <%= txtAnswerAttribute.ClientID %>.value = Trim(<%= txtAnswerAttribute.ClientID %>.value);
 	<%= txtMinLength.ClientID %>.value = Trim(<%= txtMinLength.ClientID %>.value);
 	selectAllInListBox("<%= lbAllowACL.ClientID %>");
 	selectAllInListBox("<%= lbDenyACL.ClientID %>");

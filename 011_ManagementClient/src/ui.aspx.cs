@@ -282,6 +282,7 @@ namespace ManagementClient
 				HtmlButton button = new HtmlButton();
 				button.InnerText = BUTTON_TEXT;
 				button.Attributes.Add(ATTR_ONCLICK, "openWindow('" + tbField.ID + "','" + oEntry.RegDefType + "')");
+				button.Attributes.Add("type", "button");
 
 				valueCell.Controls.Add(tbField);
 				valueCell.Controls.Add(button);

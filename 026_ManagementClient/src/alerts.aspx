@@ -77,6 +77,9 @@ function btSubmit_Click()
     //validate
     return Page_ClientValidate();
 }
+// The validators check on the server only (EnableClientScript=false) and render nothing here, so
+// the enabled flags below are kept on plain objects of these names.
+var requireFromEmail = {}, requireToEmail = {}, requireAdminName = {}, requireMailServer = {};
 function enableAlerts_CheckedChanged()
 {
     if (document.getElementById("<%= ckEnableAlerts.ClientID %>").checked)

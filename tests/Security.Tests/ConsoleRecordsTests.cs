@@ -41,6 +41,7 @@ namespace Security.Tests
             page = page.Set("txtQuestionText", "Name of your first teacher?").Set("txtCorrectWeight", "3").Set("txtWrongWeight", "-3")
                 .Set("ckEnabled", "on").Set("ckRequired", null).Set("txtMinLength", "1").Post("btSubmit");
             Assert.Contains("Name of your first teacher?", page.Text);
+            Assert.Matches("Total points of the required questions: [0-9]+ \\(success level: [0-9]+\\)", page.Text);
             Guid guid = Question("Name of your first teacher?").GUID;
 
             page = Click(page, LinkTo(page, "Name of your first teacher?"));

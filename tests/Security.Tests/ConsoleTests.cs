@@ -69,6 +69,7 @@ namespace Security.Tests
             Assert.Contains("Send email success", page.Post("btTest").Text);
             Assert.Contains("RCPT TO: <admin@example.org>", mail.Result);
             Assert.Contains("Test email subject", mail.Result);
+            Assert.Matches("sent on [0-9/.-]+ at [0-9]", mail.Result);
             smtp.Stop();
         }
 
@@ -136,6 +137,9 @@ namespace Security.Tests
             Assert.Equal("8", page.Fields[page.Name("txtMinLength")]);
             Assert.True(page.Fields.ContainsKey(page.Name("ckAllowNumeric")));
             Assert.False(page.Fields.ContainsKey(page.Name("ckAllowSpecial")));
+
+            // 62 letters and digits, each used once, cannot fill 63 characters.
+            Assert.Contains("the repeats allowed must be at least 1.", page.Set("txtMinLength", "63").Set("txtMaxRepeat", "0").Post("btSubmit").Text);
         }
 
         [Fact]
@@ -143,6 +147,9 @@ namespace Security.Tests
         {
             WebForm page = WebForm.Get(Page("ui.aspx?ui=reset"));
             Assert.Contains("Page background colour", page.Text);
+            // "..." opens the editor without posting the page back.
+            Assert.Matches("<button onclick=\"openWindow[^>]*type=\"button\">", page.Html);
+            Assert.Equal(42, new WebClient().DownloadData(WebServiceTests.BaseUrl + "/Images/Help.gif").Length);
             Assert.Contains("Save success", page.Set("GUI_Reset_Colors_Background_value", "color;336699").Post("btSubmit").Text);
             page = WebForm.Get(Page("ui.aspx?ui=reset"));
             Assert.Equal("color;336699", page.Fields["GUI_Reset_Colors_Background_value"]);

@@ -22,6 +22,11 @@ function byName(name) {
   return document.querySelector('[id$="' + name + '"]');
 }
 
+// Alerts page: the element of the tag given for a server control's id.
+function FindControl(id, tagName) {
+  return document.querySelector(tagName + '[id$="' + id + '"]');
+}
+
 // Disables the inputs whose ids match the pattern unless the box is checked.
 function enableWith(box, pattern) {
   var inputs = document.getElementsByTagName('input');
