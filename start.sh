@@ -21,7 +21,10 @@ stop() {
     if [ "$(basename "$pidfile")" = nginx.pid ]; then
       nginx -c "$state/nginx.conf" -s stop 2>/dev/null || true
     else
-      kill "$(cat "$pidfile")" 2>/dev/null || true
+      pid=$(cat "$pidfile")
+      kill "$pid" 2>/dev/null || true
+      # Wait for it to go, so that a restart finds its port free.
+      for _ in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.2; done
     fi
     rm -f "$pidfile"
   done

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net;
+using System.Security.Principal;
+using System.Text.RegularExpressions;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -111,6 +114,78 @@ namespace EnrollmentClient
             return oService;
         }
 
+        /// <summary>
+        /// The service parameters (the e-mail settings among them), or null when they can't be read.
+        /// </summary>
+        private EnrollSvc.ResetServiceParameters ServiceParameters()
+        {
+            EnrollSvc.RequestResult oResult = Service().GetServiceParameters(new EnrollSvc.ParametersInfoRequest());
+            return oResult.Succeeded ? oResult.Item as EnrollSvc.ResetServiceParameters : null;
+        }
+
+        /// <summary>
+        /// The directory SIDs that stand for the user: the user's own, found by name in the
+        /// domain's list, and those of the groups of the Windows identity the web server
+        /// authenticated, where there is one.
+        /// </summary>
+        private List<string> UserSids(EnrollSvc.Enrollment oService)
+        {
+            List<string> oSids = new List<string>();
+            // A Windows login (DOMAIN\name) is found by its name alone.
+            string strName = Username ?? string.Empty;
+            strName = strName.Substring(strName.LastIndexOf('\\') + 1);
+            EnrollSvc.AclInfoRequest oRequest = new EnrollSvc.AclInfoRequest();
+            oRequest.Item = new EnrollSvc.AclSearchForAllDomain();
+            foreach (EnrollSvc.SSPRAcl oAcl in oService.SearchForQuestionAcl(oRequest))
+            {
+                if (oAcl.SecurityType == EnrollSvc.SecurityType.User && string.Equals(oAcl.Description, strName, StringComparison.OrdinalIgnoreCase))
+                    oSids.Add(oAcl.SID);
+            }
+            WindowsIdentity oIdentity = Context.User == null ? null : Context.User.Identity as WindowsIdentity;
+            if (oIdentity != null && oIdentity.Groups != null)
+            {
+                foreach (IdentityReference oGroup in oIdentity.Groups)
+                    oSids.Add(oGroup.Value);
+            }
+            return oSids;
+        }
+
+        /// <summary>
+        /// Removes from the interview each question the user may not have: one whose deny list
+        /// holds the user or one of the user's groups, and one whose allow list is not empty and
+        /// holds neither.
+        /// </summary>
+        private void RemoveBarredQuestions(EnrollSvc.Enrollment oService)
+        {
+            List<string> oSids = UserSids(oService);
+            EnrollSvc.QuestionsInfoRequest oRequest = new EnrollSvc.QuestionsInfoRequest();
+            oRequest.Item = new EnrollSvc.QuestionSearchForAll();
+            EnrollSvc.RequestResult oQuestions = oService.SearchForQuestions(oRequest);
+            if (!oQuestions.Succeeded || !(oQuestions.Item is EnrollSvc.SystemQuestion[]))
+                return;
+            foreach (EnrollSvc.SystemQuestion oQuestion in (EnrollSvc.SystemQuestion[])oQuestions.Item)
+            {
+                EnrollSvc.AclSearchByGuid oSearch = new EnrollSvc.AclSearchByGuid();
+                oSearch.GUID = oQuestion.GUID;
+                EnrollSvc.AclInfoRequest oAclRequest = new EnrollSvc.AclInfoRequest();
+                oAclRequest.Item = oSearch;
+                bool bDenied = false, bAllowList = false, bAllowed = false;
+                foreach (EnrollSvc.SSPRAcl oAcl in oService.SearchForQuestionAcl(oAclRequest))
+                {
+                    bool bHolds = oSids.Contains(oAcl.SID);
+                    if (oAcl.AceType == EnrollSvc.AceType.Deny)
+                        bDenied |= bHolds;
+                    else
+                    {
+                        bAllowList = true;
+                        bAllowed |= bHolds;
+                    }
+                }
+                if (bDenied || (bAllowList && !bAllowed))
+                    oService.RemoveQuestionForSecurity(oQuestion);
+            }
+        }
+
         #region Static HTML of the compiled page
 
         // The compiled page reads its static HTML from a string resource of its assembly; here
@@ -176,6 +251,9 @@ namespace EnrollmentClient
             UserText oText = UserText.GetInstance(Path.Combine(Path.GetDirectoryName(Request.PhysicalApplicationPath.TrimEnd('/', '\\')), "WebServices"));
             if (oText != null && oText.Enrollment != null)
                 labelGreeting.Text = Server.HtmlEncode(oText.Enrollment.Greeting);
+            EnrollSvc.ResetServiceParameters oParameters = ServiceParameters();
+            if (oParameters == null || !oParameters.UserEmailRequired)
+                labelUserEmailOptional.Text = GetString("Text_UserEmailOptional");
 
             EnrollSvc.EnrollmentOperation oLanguages = Service().GetAvailableLanguages();
             lbLanguages.Items.Clear();
@@ -203,13 +281,28 @@ namespace EnrollmentClient
 
         protected void btStart_Click(object sender, EventArgs e)
         {
+            string strEmail = txtEmail.Text.Trim();
+            EnrollSvc.ResetServiceParameters oServiceParameters = ServiceParameters();
+            if (oServiceParameters != null && oServiceParameters.UserEmailRequired && strEmail.Length == 0)
+            {
+                labelStartError.Text = GetString("Text_EmailRequired");
+                return;
+            }
+            // The format is anchored at both ends, as the settings page checks it.
+            if (oServiceParameters != null && strEmail.Length > 0 && !string.IsNullOrEmpty(oServiceParameters.UserEmailFormat) &&
+                !Regex.IsMatch(strEmail, "^" + oServiceParameters.UserEmailFormat.Trim() + "$"))
+            {
+                labelStartError.Text = GetString("Text_EmailFormat");
+                return;
+            }
             EnrollSvc.Enrollment oService = Service();
-            EnrollSvc.EnrollmentOperation oStart = oService.StartEnrollment(Username, EnrollSvc.EnrollmentActivity.enroll, txtEmail.Text.Trim(), lbLanguages.SelectedValue);
+            EnrollSvc.EnrollmentOperation oStart = oService.StartEnrollment(Username, EnrollSvc.EnrollmentActivity.enroll, strEmail, lbLanguages.SelectedValue);
             if (!oStart.Succeeded)
             {
                 labelStartError.Text = Server.HtmlEncode(oStart.Result.ResultInfo);
                 return;
             }
+            RemoveBarredQuestions(oService);
             EnrollSvc.EnrollmentOperation oStatus = oService.GetEnrollmentSessionStatus();
             EnrollSvc.EnrollmentSessionData oSession = oStatus.Item as EnrollSvc.EnrollmentSessionData;
             if (oSession != null && (oSession.SessionStage == EnrollSvc.EnrollmentStage.QueryForCredentials || oSession.SessionStage == EnrollSvc.EnrollmentStage.QueryForUsername))
