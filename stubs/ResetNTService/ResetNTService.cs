@@ -2,7 +2,8 @@
 // for the reset service. It listens on 127.0.0.1 at the port it is given, takes the request that
 // Service.ResetPassword sends (flags, login ID and new password), changes or unlocks the account in
 // its own account file, and answers in the SERVICE_RESULT layout: Status 0 when done, else a
-// PasswordResetResult code.
+// PasswordResetResult code. A new password must meet the password complexity that the console
+// stores (passwordPolicy.aspx) in the registry, read anew on each change.
 //
 // Usage: mono ResetNTService.exe <port> <account file>
 // Account file: one account a line, "name<TAB>password<TAB>locked" (locked is 1 or 0).
@@ -14,6 +15,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using Microsoft.Win32;
 
 namespace ResetNTService
 {
@@ -23,6 +25,8 @@ namespace ResetNTService
         private const int TEMP_PASSWORD_ONLY = 0x2;
         private const int ACCEPTED = 0, REJECTED_HISTORY = 2, REJECTED_POLICY_SIZE = 3, REJECTED_POLICY_OTHER = 4;
         private const int TEMP_PASSWORD_CHARS = 128;
+        private const string POLICY_KEY = @"SOFTWARE\Dorvinor\SSPR\SSPRService\PasswordPolicy";
+        private const string CHARSET_KEY = @"SOFTWARE\Dorvinor\SSPR\SSPRService\DefaultCharSet";
 
         private static readonly object s_oLock = new object();
         private static string s_strAccountFile;
@@ -89,6 +93,9 @@ namespace ResetNTService
                         strPassword = strTemp = NewPassword();
                     if (strPassword.Length == 0)
                         return REJECTED_POLICY_SIZE;
+                    int nPolicy = (nFlags & TEMP_PASSWORD_ONLY) != 0 ? ACCEPTED : CheckPolicy(strPassword);
+                    if (nPolicy != ACCEPTED)
+                        return nPolicy;
                     if (strPassword == oAccount[1])
                         return REJECTED_HISTORY;
                     oAccount[1] = strPassword;
@@ -101,6 +108,63 @@ namespace ResetNTService
                 File.WriteAllLines(s_strAccountFile, oLines.ToArray());
                 return ACCEPTED;
             }
+        }
+
+        /// <summary>
+        /// Checks a password against the stored policy: its length, each character used at most
+        /// NUMRPTMAX + 1 times, letters only of the cases that ALPHA allows, and, where digits or
+        /// special characters are allowed, their counts and whether they may start or end it.
+        /// With no policy stored, every password is accepted.
+        /// </summary>
+        public static int CheckPolicy(string strPassword)
+        {
+            using (RegistryKey oPolicy = Registry.LocalMachine.OpenSubKey(POLICY_KEY))
+            using (RegistryKey oCharSet = Registry.LocalMachine.OpenSubKey(CHARSET_KEY))
+            {
+                if (Value(oPolicy, "SIZEMIN").Length == 0)
+                    return ACCEPTED;
+                if (strPassword.Length < Number(oPolicy, "SIZEMIN", 0) || strPassword.Length > Number(oPolicy, "SIZE", int.MaxValue))
+                    return REJECTED_POLICY_SIZE;
+                string strAlpha = Value(oPolicy, "ALPHA");
+                foreach (char c in strPassword)
+                {
+                    if (strPassword.Split(c).Length - 2 > Number(oPolicy, "NUMRPTMAX", int.MaxValue - 1))
+                        return REJECTED_POLICY_OTHER;
+                    if ((char.IsUpper(c) && !strAlpha.Contains("U")) || (char.IsLower(c) && !strAlpha.Contains("L")))
+                        return REJECTED_POLICY_OTHER;
+                }
+                string strSpecial = Value(oCharSet, "SPECIALCHAR");
+                if ((Value(oPolicy, "NUMERIC") == "1" && !MeetsGroup(strPassword, char.IsDigit, oPolicy, "NUM")) ||
+                    (Value(oPolicy, "SCHARS") == "1" && !MeetsGroup(strPassword, c => strSpecial.IndexOf(c) >= 0, oPolicy, "SCHAR")))
+                    return REJECTED_POLICY_OTHER;
+                return ACCEPTED;
+            }
+        }
+
+        /// <summary>
+        /// Whether the characters of a group occur between <prefix>SIZEMIN and <prefix>SIZE times,
+        /// and start or end the password only where <prefix>FLAGFIRST and <prefix>FLAGLAST allow it.
+        /// </summary>
+        private static bool MeetsGroup(string strPassword, Predicate<char> oInGroup, RegistryKey oPolicy, string strPrefix)
+        {
+            int nCount = 0;
+            foreach (char c in strPassword)
+                if (oInGroup(c))
+                    nCount++;
+            return nCount >= Number(oPolicy, strPrefix + "SIZEMIN", 0) && nCount <= Number(oPolicy, strPrefix + "SIZE", int.MaxValue) &&
+                !(oInGroup(strPassword[0]) && Value(oPolicy, strPrefix + "FLAGFIRST") == "0") &&
+                !(oInGroup(strPassword[strPassword.Length - 1]) && Value(oPolicy, strPrefix + "FLAGLAST") == "0");
+        }
+
+        private static string Value(RegistryKey oKey, string strName)
+        {
+            return oKey == null ? string.Empty : Convert.ToString(oKey.GetValue(strName));
+        }
+
+        private static int Number(RegistryKey oKey, string strName, int nDefault)
+        {
+            int n;
+            return int.TryParse(Value(oKey, strName), out n) ? n : nDefault;
         }
 
         private static string NewPassword()

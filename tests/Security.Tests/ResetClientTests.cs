@@ -54,6 +54,36 @@ namespace Security.Tests
             Assert.Equal("erik\tBrand-new1\t0", Line("erik"));
         }
 
+        /// <summary>
+        /// Saves the password policy on the console: the minimum length given, both cases and at
+        /// least one digit.
+        /// </summary>
+        private static void Policy(string minLength)
+        {
+            WebForm page = WebForm.Get(ConsoleTests.Page("passwordPolicy.aspx"));
+            page.Set("txtMinLength", minLength).Set("txtMaxLength", "64").Set("txtMaxRepeat", "3").Set("ckAllowUppercase", "on").Set("ckAllowLowercase", "on")
+                .Set("ckAllowNumeric", "on").Set("txtNumMinOccurrences", "1").Set("txtNumMaxOccurrences", "10").Set("ckAllowSpecial", null);
+            Assert.Contains("Save success", page.Post("btSubmit").Text);
+        }
+
+        [Fact]
+        public void APasswordThatBreaksThePolicyIsRefused()
+        {
+            Account("hal");
+            Policy("10");
+            try
+            {
+                WebForm page = AnswerAll("hal", true).Post("btNext");
+                page = page.Set("txtNewPassword", "shrt674").Set("txtConfirmPassword", "shrt674").Post("btResetPassword");
+                Assert.Contains("It may not meet the password rules.", page.Text);
+                Assert.Equal("hal\tOld-pass1\t1", Line("hal"));
+            }
+            finally
+            {
+                Policy("8");
+            }
+        }
+
         [Fact]
         public void AUserUnlocksTheAccount()
         {
