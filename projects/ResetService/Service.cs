@@ -58,8 +58,14 @@ namespace Dorvinor.vgoSSR.ResetService
         private void Load()
         {
             ResetServiceParameters oParameters = ServiceParameters;
-            SystemQuestionList oQuestions = questionList;
             SystemQuestionAclList oAcls = SystemQuestionAclInformation;
+            try
+            {
+                SystemQuestionList oQuestions = questionList;
+            }
+            catch
+            {
+            }
             try
             {
                 m_oDomainAclList.GetDomainAclList();
@@ -151,14 +157,9 @@ namespace Dorvinor.vgoSSR.ResetService
             {
                 if (m_oQuestionList == null)
                 {
+                    // A storage error reaches the caller, and the list is read again on the next use.
                     SystemQuestionList oList = new SystemQuestionList();
-                    try
-                    {
-                        oList.GetTheSystemQuestions();
-                    }
-                    catch
-                    {
-                    }
+                    oList.GetTheSystemQuestions();
                     m_oQuestionList = oList;
                 }
                 return m_oQuestionList;

@@ -11,13 +11,14 @@ namespace SqlExtension
 {
 	/// <summary>
 	/// The SQL storage medium: every table of the system in a relational database, reached over
-	/// ADO.NET with the connection string kept under the extension's registry key. Connection
-	/// strings that name an OLE DB Provider go through OLE DB; the others reach PostgreSQL
-	/// through Npgsql.
+	/// ADO.NET with the connection strings kept under the extension's registry key, one a line,
+	/// tried in order. Connection strings that name an OLE DB Provider go through OLE DB; the
+	/// others reach PostgreSQL through Npgsql.
 	/// </summary>
 	public class SqlExtensionClass : CPresistenceMedium
 	{
 		protected const string VALUE_CONNECTION_STRING = "DbConnectionString";
+		protected const string VALUE_TIMEOUT = "Timeout";
 		protected const string TABLE_FILE = "SqlTables.sql";
 
 		/// <summary>
@@ -32,6 +33,7 @@ namespace SqlExtension
 		}
 
 		protected string m_szConnectionString;
+		protected string m_szTimeout;
 		protected DbConnection m_dbConnection;
 
 		public SqlExtensionClass(string strRootRegistryPath)
@@ -43,31 +45,48 @@ namespace SqlExtension
 					throw new RegistryAccessException(strRootRegistryPath + "\\" + VALUE_CONNECTION_STRING);
 				}
 				m_szConnectionString = theRoot.GetValue(VALUE_CONNECTION_STRING).ToString();
+				m_szTimeout = Convert.ToString(theRoot.GetValue(VALUE_TIMEOUT));
 			}
 		}
 
 		#region Connection and hooks
 
 		/// <summary>
-		/// Opens the connection, then lets the database take the date format this medium uses.
+		/// Opens the first connection of the list that opens, each given the saved timeout to
+		/// connect, then lets the database take the date format this medium uses. When none opens,
+		/// the last one's error is the storage error.
 		/// </summary>
 		protected virtual void Connect()
 		{
 			if (m_dbConnection != null && m_dbConnection.State == ConnectionState.Open)
 				return;
-			try
+			string szError = null;
+			foreach (string szEntry in m_szConnectionString.Split('\n'))
 			{
-				if (m_szConnectionString.IndexOf("Provider=", StringComparison.OrdinalIgnoreCase) != -1)
-					m_dbConnection = new System.Data.OleDb.OleDbConnection(m_szConnectionString);
-				else
-					m_dbConnection = new Npgsql.NpgsqlConnection(m_szConnectionString);
-				m_dbConnection.Open();
+				if (szEntry.Trim().Length == 0)
+					continue;
+				try
+				{
+					DbConnectionStringBuilder oBuilder = new DbConnectionStringBuilder();
+					oBuilder.ConnectionString = szEntry.Trim();
+					bool bOleDb = oBuilder.ContainsKey("Provider");
+					if (m_szTimeout.Length > 0)
+						oBuilder[bOleDb ? "Connect Timeout" : "Timeout"] = m_szTimeout;
+					if (bOleDb)
+						m_dbConnection = new System.Data.OleDb.OleDbConnection(oBuilder.ConnectionString);
+					else
+						m_dbConnection = new Npgsql.NpgsqlConnection(oBuilder.ConnectionString);
+					m_dbConnection.Open();
+					break;
+				}
+				catch (Exception oException)
+				{
+					Close();
+					szError = oException.Message;
+				}
 			}
-			catch (Exception oException)
-			{
-				Close();
-				throw new CPresistenceStorageExceptions(oException.Message, PersistenceStorageResults.FailedToConnect);
-			}
+			if (m_dbConnection == null)
+				throw new CPresistenceStorageExceptions(szError, PersistenceStorageResults.FailedToConnect);
 			ConfigureSqlDateFormat();
 		}
 

@@ -25,7 +25,7 @@ namespace Security.Tests
         {
             WebServiceTests.EnsureQuestions();
             AdminSvc.SystemQuestion[] questions = (AdminSvc.SystemQuestion[])WebServiceTests.Run(new AdminSvc.QuestionsInfoRequest { Item = new AdminSvc.QuestionSearchByRequired { Required = false } });
-            if (questions.Length == 0)
+            if (!System.Array.Exists(questions, q => q.Status == AdminSvc.QuestionStatus.Enabled))
             {
                 WebServiceTests.Run(new AdminSvc.AddQuestionRequest { Question = new AdminSvc.SystemQuestion {
                     GUID = System.Guid.NewGuid(), QuestionText = "Favourite colour?", Language = "", Required = false, Status = AdminSvc.QuestionStatus.Enabled,

@@ -66,6 +66,26 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void TheSqlMediumUsesTheFirstConnectionOfItsListThatOpens()
+        {
+            string missing = "Host=127.0.0.1;Username=security;Password=security;Database=security_missing";
+            try
+            {
+                Select("SQL", StorageFixture.ConnectionString + "\n" + missing + "\n", null);
+                Assert.False(new CPresistenceStorage().UserExist("nobody"));
+                Select("SQL", missing + "\n" + StorageFixture.ConnectionString + "\n", null);
+                Assert.False(new CPresistenceStorage().UserExist("nobody"));
+                Select("SQL", missing + "\n" + missing + "_too\n", null);
+                Assert.Equal(PersistenceStorageResults.FailedToConnect,
+                    Assert.Throws<CPresistenceStorageExceptions>(() => new CPresistenceStorage().UserExist("nobody")).theErrorCode);
+            }
+            finally
+            {
+                Select("SQL", StorageFixture.ConnectionString, null);
+            }
+        }
+
+        [Fact]
         public void OracleDatesAreTheSameInEveryCulture()
         {
             Select("Oracle", "Provider=OraOLEDB.Oracle", null);
