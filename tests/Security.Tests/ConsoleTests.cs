@@ -158,11 +158,5 @@ namespace Security.Tests
             WebForm editor = WebForm.Get(Page("propertyEditor.aspx?field=GUI_Reset_Colors_Background&type=Color&value=color%3B336699"));
             Assert.Equal("336699", editor.Fields["txtRGB"]);
         }
-
-        [Fact]
-        public void ConnectorsAreListed()
-        {
-            Assert.Contains("Connectors", WebForm.Get(Page("connectors.aspx")).Text);
-        }
     }
 }

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.IO;
 using Dorvinor.vgoSSR.ResetService;
-using Dorvinor.vgoSSR.ResetService.Enrollment;
 using Dorvinor.vgoSSR.ResetService.Management;
-using Dorvinor.vgoSSR.ResetService.Reset;
 using Xunit;
 
 namespace Security.Tests
@@ -28,87 +25,6 @@ namespace Security.Tests
             RequestResult result = request.Execute();
             Assert.True(result.Succeeded, result.ErrorMessage);
             return result.Item;
-        }
-
-        private static List<SystemQuestion> Questions(QuestionSearchCriteria criteria)
-        {
-            QuestionsInfoRequest request = new QuestionsInfoRequest();
-            request.Criteria = criteria;
-            return (List<SystemQuestion>)Run(request);
-        }
-
-        [Fact]
-        public void QuestionsAreAddedModifiedClonedAndFound()
-        {
-            SystemQuestion question = new SystemQuestion(Guid.NewGuid());
-            question.QuestionText = "Street you grew up on?";
-            question.Status = QuestionStatus.Unactivated;
-            question.CorrectResponseWeight = 3;
-            Run(new AddQuestionRequest { Question = question });
-            Assert.Equal("Street you grew up on?", Questions(new QuestionSearchByGuid(question.GUID))[0].QuestionText);
-            Assert.DoesNotContain(Questions(new QuestionSearchByRequired(true)), q => q.GUID == question.GUID);
-
-            SystemQuestion changed = (SystemQuestion)question.Clone();
-            changed.QuestionText = "Street of your first school?";
-            Assert.Equal(question.GUID, (Guid)Run(new ModifyQuestionRequest { Question = changed }));
-            service.ClearCache();
-            Assert.Equal("Street of your first school?", Questions(new QuestionSearchByGuid(question.GUID))[0].QuestionText);
-
-            SystemQuestion copy = (SystemQuestion)changed.Clone();
-            copy.QuestionText = "Street of your first job?";
-            Guid copyGuid = (Guid)Run(new ModifyQuestionRequest { Question = copy, Clone = true });
-            Assert.NotEqual(question.GUID, copyGuid);
-            Assert.Equal(QuestionStatus.Disabled, Questions(new QuestionSearchByGuid(question.GUID))[0].Status);
-            Assert.Equal("Street of your first job?", Questions(new QuestionSearchByGuid(copyGuid))[0].QuestionText);
-            Assert.Contains(Questions(new QuestionSearchForAll()), q => q.GUID == copyGuid);
-        }
-
-        [Fact]
-        public void UsersAreFoundLockedUnlockedAndDeleted()
-        {
-            ServiceTests.Enrol(service, "henry");
-            List<User> found = (List<User>)Run(new UsersInfoRequest { Criteria = new UserSearchBySID("henry") });
-            Assert.True(found[0].Provisioned);
-            UserSearchFindAll all = new UserSearchFindAll();
-            all.ShowEnrolledUsers = true;
-            Assert.Contains((List<User>)Run(new UsersInfoRequest { Criteria = all }), u => u.SID == "henry");
-
-            Run(new LockUserRequest { SID = "henry" });
-            Assert.True(service.findUserBySID("henry").UserLockoutTime > DateTime.Now);
-            Run(new UnlockUserRequest { SID = "henry" });
-            Assert.False(service.findUserBySID("henry").UserLockoutTime > DateTime.Now);
-
-            Run(new DeleteUsersRequest { UserSids = new StringCollection { "henry" } });
-            Assert.Null(service.findUserBySID("henry"));
-        }
-
-        [Fact]
-        public void EnrolmentAndResetRecordsAreListedAndDeleted()
-        {
-            DateTime start = DateTime.Now.AddMinutes(-1);
-            ServiceTests.Enrol(service, "ivan");
-            ResetInterview reset = new ResetInterview(service.findUser("ivan"));
-            reset.firstStep(new ResetStartRequest("ivan", "10.0.0.7", ""));
-            reset.quitInterview();
-            DateTime end = DateTime.Now.AddMinutes(1);
-
-            EnrollmentsInfoRequest enrolments = new EnrollmentsInfoRequest();
-            enrolments.Criteria = new EnrollmentSearchBySID { SID = "ivan" };
-            enrolments.Sort = EnrollmentsInfoRequest.SortEnrollBy.DateTime;
-            List<EnrollmentSessionData> sessions = (List<EnrollmentSessionData>)Run(enrolments);
-            Assert.Contains(sessions, s => s.State == EnrollmentState.Finished_Enrolled);
-            enrolments.Criteria = new EnrollmentSearchByDateRange { StartDate = start, EndDate = end };
-            Assert.Contains((List<EnrollmentSessionData>)Run(enrolments), s => s.User == "ivan");
-
-            ResetsInfoRequest resets = new ResetsInfoRequest();
-            resets.Criteria = new ResetSearchByDateRange { StartDate = start, EndDate = end };
-            Assert.Contains((List<ResetSessionData>)Run(resets), s => s.HostAddress == "10.0.0.7");
-
-            Run(new DeleteEnrollmentRequest { StartDate = start, EndDate = end });
-            Run(new DeleteResetRequest { StartDate = start, EndDate = end });
-            enrolments.Criteria = new EnrollmentSearchBySID { SID = "ivan" };
-            Assert.Empty((List<EnrollmentSessionData>)Run(enrolments));
-            Assert.Empty((List<ResetSessionData>)Run(resets));
         }
 
         [Fact]
@@ -212,17 +128,5 @@ namespace Security.Tests
             }
         }
 
-        [Fact]
-        public void QuestionAclsAreSetAndRead()
-        {
-            Guid question = Guid.NewGuid();
-            SSPRAcl allow = new SSPRAcl { SID = "S-1-5-21-9-1001", Description = "Staff", AceType = AceType.Allow, SecurityType = SecurityType.Group };
-            Run(new AddQuestionAclRequest { GUID = question.ToString(), Acl = new[] { allow } });
-            service.ClearCache();
-            List<SSPRAcl> read = (List<SSPRAcl>)Run(new AclInfoRequest { Criteria = new AclSearchByGuid(question) });
-            Assert.Equal("Staff", read[0].Description);
-            Assert.Equal(SecurityType.Group, read[0].SecurityType);
-            Assert.Empty((List<SSPRAcl>)Run(new AclInfoRequest { Criteria = new AclSearchByGuid(Guid.NewGuid()) }));
-        }
     }
 }

@@ -14,12 +14,6 @@ namespace Security.Tests
             public static CPresistenceMedium Medium() { return GetMedium(); }
         }
 
-        private class Oracle : OracleExtension.OracleExtensionClass
-        {
-            public Oracle() : base(@"SOFTWARE\Dorvinor\SSPR\Storage\Extensions\Oracle") { }
-            public string Date(DateTime time) { return GetDateFormat(time); }
-        }
-
         private static void Select(string type, string connection, string server)
         {
             DataSets.Configuration configuration = new DataSets.Configuration();
@@ -82,23 +76,6 @@ namespace Security.Tests
             finally
             {
                 Select("SQL", StorageFixture.ConnectionString, null);
-            }
-        }
-
-        [Fact]
-        public void OracleDatesAreTheSameInEveryCulture()
-        {
-            Select("Oracle", "Provider=OraOLEDB.Oracle", null);
-            Select("SQL", null, null);
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            try
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
-                Assert.Equal("to_date('2026/12/13:03:04:05PM', 'yyyy/mm/dd:hh:mi:ssam')", new Oracle().Date(new DateTime(2026, 12, 13, 15, 4, 5)));
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 

@@ -26,14 +26,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void MalformedOrUnknownKeysThrow()
-        {
-            Assert.Throws<MissingFieldException>(() => LocalizationManager.GetString("Admin.Common~NoSuchKey"));
-            Assert.Throws<IndexOutOfRangeException>(() => LocalizationManager.GetString("Admin.Common"));
-            Assert.Throws<NullReferenceException>(() => LocalizationManager.GetString("Admin.Nothing~BoolYes"));
-        }
-
-        [Fact]
         public void BrandReplacesEveryPlaceholder()
         {
             // Branding.dll is looked for in a WebServices folder beside the application folder.

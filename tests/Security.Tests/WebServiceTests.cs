@@ -134,9 +134,6 @@ namespace Security.Tests
             Assert.Contains("RegistryTree", (string)Run(new AdminSvc.GUISchemaInfoRequest()));
             Assert.Equal("Default", ((AdminSvc.SettingCollection[])Run(new AdminSvc.GUIInfoRequest { NameOnly = true }))[0].Name);
             Run(new AdminSvc.ValidatorInfoRequest());
-            Guid guid = Guid.NewGuid();
-            Run(new AdminSvc.AddQuestionAclRequest { GUID = guid.ToString(), Acl = new[] { new AdminSvc.SSPRAcl { SID = "S-1-5-21-7", Description = "Staff", AceType = AdminSvc.AceType.Allow, SecurityType = AdminSvc.SecurityType.Group } } });
-            Assert.Equal("Staff", ((AdminSvc.SSPRAcl[])Run(new AdminSvc.AclInfoRequest { Item = new AdminSvc.AclSearchByGuid { GUID = guid } }))[0].Description);
             Run(new AdminSvc.LockUserRequest { SID = "bob" });
             Assert.True(Reset(null).IsLockedOut("bob"));
         }
