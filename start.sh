@@ -86,6 +86,7 @@ done
 nohup fastcgi-mono-server4 "/applications=${apps#,}" "/socket=tcp:127.0.0.1:$fcgi_port" \
   > "$state/logs/fastcgi.log" 2>&1 & echo $! > "$state/fastcgi.pid"
 cat > "$state/nginx.conf" <<NGINX
+user $(id -un) $(id -gn);
 worker_processes 1;
 pid $state/nginx.pid;
 error_log $state/logs/nginx-error.log;

@@ -25,7 +25,7 @@ namespace Security.Tests
         {
             WebServiceTests.EnsureQuestions();
             AdminSvc.SystemQuestion[] questions = (AdminSvc.SystemQuestion[])WebServiceTests.Run(new AdminSvc.QuestionsInfoRequest { Item = new AdminSvc.QuestionSearchByRequired { Required = false } });
-            if (!System.Array.Exists(questions, q => q.Status == AdminSvc.QuestionStatus.Enabled))
+            if (!System.Array.Exists(questions, q => q.Status == AdminSvc.QuestionStatus.Enabled && q.QuestionText == "Favourite colour?"))
             {
                 WebServiceTests.Run(new AdminSvc.AddQuestionRequest { Question = new AdminSvc.SystemQuestion {
                     GUID = System.Guid.NewGuid(), QuestionText = "Favourite colour?", Language = "", Required = false, Status = AdminSvc.QuestionStatus.Enabled,
