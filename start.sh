@@ -37,12 +37,20 @@ command -v fastcgi-mono-server4 >/dev/null || need+=(mono-fastcgi-server4)
 command -v nginx >/dev/null || need+=(nginx)
 dpkg -s postgresql >/dev/null 2>&1 || need+=(postgresql)
 command -v slapd >/dev/null || need+=(slapd)
+command -v gcc >/dev/null || need+=(gcc)
+[ -e /usr/include/ldap.h ] || need+=(libldap-dev)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y "${need[@]}"
 fi
 
 dotnet build Security.sln -nologo -v quiet
+# The netapi32 stand-in, which Mono finds here for netapi32.dll; this machine's domain is the
+# directory stand-in's.
+mkdir -p stubs/Netapi32/bin
+gcc -shared -fPIC -O2 -Wall -o stubs/Netapi32/bin/libnetapi32.so stubs/Netapi32/netapi32.c -lldap
+export LD_LIBRARY_PATH="$root/stubs/Netapi32/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+export SECURITY_DOMAIN="127.0.0.1:$ldap_port"
 stop
 [ "${SECURITY_FRESH:-}" = 1 ] && rm -rf "$state"
 mkdir -p "$state/registry" "$state/logs"

@@ -50,5 +50,21 @@ namespace Security.Tests
             Assert.Equal("Help Desk", kept.Description);
             Assert.Equal(AdminSvc.AceType.Allow, kept.AceType);
         }
+
+        [Fact]
+        public void TheUsersPageListsTheDomainsUsersWhoHaveNotEnrolled()
+        {
+            Enrol("dave");
+            Run(new AdminSvc.DeleteUsersRequest { UserSids = new[] { "bob" } });
+            WebForm page = WebForm.Get(ConsoleTests.Page("users.aspx")).Set("lbShowEnrollType", "1").Post("btSearch");
+            Assert.Contains(">bob</td>", page.Html);
+            Assert.DoesNotContain(">dave<", page.Html);
+            string export = WebForm.Get(ConsoleTests.Page("users.aspx")).Set("lbShowEnrollType", "2").Post("btExport").Html;
+            Assert.Contains("\"bob\",\"Bob Baker\",No", export);
+            Assert.Contains("\"dave\",\"Dave Dyer\",Yes", export);
+
+            Assert.True(Reset(null).IsEnrolled("OTHER\\bob"));
+            Assert.False(Reset(null).IsEnrolled("SSPR\\bob"));
+        }
     }
 }
