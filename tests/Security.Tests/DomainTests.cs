@@ -55,6 +55,7 @@ namespace Security.Tests
         public void TheUsersPageListsTheDomainsUsersWhoHaveNotEnrolled()
         {
             Enrol("dave");
+            Enrol("bob");
             Run(new AdminSvc.DeleteUsersRequest { UserSids = new[] { "bob" } });
             WebForm page = WebForm.Get(ConsoleTests.Page("users.aspx")).Set("lbShowEnrollType", "1").Post("btSearch");
             Assert.Contains(">bob</td>", page.Html);
