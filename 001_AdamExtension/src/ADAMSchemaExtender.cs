@@ -110,6 +110,13 @@ namespace AdamExtension
             int val                          // new value for option
         );
 
+        [DllImport("wldap32.dll", EntryPoint = "ldap_set_option")]
+        private static extern int ldap_set_option(
+            System.IntPtr ld,                // handle to an LDAP connection
+            int option,                      // option to set
+            System.IntPtr val                // pointer to the new value for option
+        );
+
 
 
         [DllImport("wldap32.dll", EntryPoint = "ldap_sslinit")]
@@ -517,7 +524,7 @@ namespace AdamExtension
             int arg = LDAP_PROTOCOL_VERSION3;
             GCHandle argHandle = GCHandle.Alloc(arg, GCHandleType.Pinned);
 
-            int ldapStatus = ldap_set_option(_ldap, LDAP_OPT_PROTOCOL_VERSION, argHandle.AddrOfPinnedObject().ToInt32());
+            int ldapStatus = ldap_set_option(_ldap, LDAP_OPT_PROTOCOL_VERSION, argHandle.AddrOfPinnedObject());
             argHandle.Free();
 
             if (ldapStatus != LDAP_SUCCESS)
@@ -551,7 +558,7 @@ namespace AdamExtension
                     // Turn the Encryption ON 
                     int sslval = 1;
                     GCHandle sslvalHandle = GCHandle.Alloc(sslval, System.Runtime.InteropServices.GCHandleType.Pinned);
-                    ldapStatus = ldap_set_option(_ldap, LDAP_OPT_SSL, sslvalHandle.AddrOfPinnedObject().ToInt32());
+                    ldapStatus = ldap_set_option(_ldap, LDAP_OPT_SSL, sslvalHandle.AddrOfPinnedObject());
                     sslvalHandle.Free();
                     if (ldapStatus != LDAP_SUCCESS)
                     {
@@ -576,23 +583,23 @@ namespace AdamExtension
             string domain = "";
             string user = "";
 
-            user = pieces[0];
+            user = pieces[pieces.Length - 1];
             if (pieces.Length == 2)
             {
-                domain = pieces[1];
+                domain = pieces[0];
             }
             // Each string is pinned so that the identity structure can hold stable pointers to it
             // for the whole bind call.
-            GCHandle userNameHandle = GCHandle.Alloc(domain, System.Runtime.InteropServices.GCHandleType.Pinned);
+            GCHandle userNameHandle = GCHandle.Alloc(user, System.Runtime.InteropServices.GCHandleType.Pinned);
             GCHandle passwordHandle = GCHandle.Alloc(m_szPassword, System.Runtime.InteropServices.GCHandleType.Pinned);
-            GCHandle domainHandle = GCHandle.Alloc(user, System.Runtime.InteropServices.GCHandleType.Pinned);
+            GCHandle domainHandle = GCHandle.Alloc(domain, System.Runtime.InteropServices.GCHandleType.Pinned);
             GCHandle credEntryHandle = GCHandle.Alloc(
                 new CAdamExtension.SEC_WINNT_AUTH_IDENTITY
                                         {
                                             user = userNameHandle.AddrOfPinnedObject(),
-                                            user_length = domain.Length,
+                                            user_length = user.Length,
                                             domain = domainHandle.AddrOfPinnedObject(),
-                                            domain_length = user.Length,
+                                            domain_length = domain.Length,
                                             password = passwordHandle.AddrOfPinnedObject(),
                                             password_length = m_szPassword.Length,
                                             flags = SEC_WINNT_AUTH_IDENTITY_UNICODE
@@ -672,7 +679,7 @@ namespace AdamExtension
                 while (Marshal.ReadIntPtr(ptr) != System.IntPtr.Zero)
                 {
                     values.Add(Marshal.PtrToStringAnsi(Marshal.ReadIntPtr(ptr)));
-                    ptr = new IntPtr(ptr.ToInt32() + IntPtr.Size);
+                    ptr = new IntPtr(ptr.ToInt64() + IntPtr.Size);
                 }
                 string[] retval = new string[values.Count];
                 for (int i = 0; i < values.Count; ++i)
