@@ -111,7 +111,7 @@ namespace AdamExtension
 		[DllImport("wldap32.dll",
 			CallingConvention=CallingConvention.StdCall,
 			SetLastError=true)]
-		public static extern int ldap_set_option(IntPtr ld, int option, int val);
+		public static extern int ldap_set_option(IntPtr ld, int option, IntPtr val);
 
 		[DllImport("wldap32.dll",
 			CallingConvention=CallingConvention.StdCall,
@@ -531,7 +531,7 @@ namespace AdamExtension
 			// LDAPv3.
 			int ver = LDAP_PROTOCOL_VERSION3;
 			GCHandle vhandle = GCHandle.Alloc(ver, GCHandleType.Pinned);
-			int err = ldap_set_option(_ldap, LDAP_OPT_PROTOCOL_VERSION, vhandle.AddrOfPinnedObject().ToInt32());
+			int err = ldap_set_option(_ldap, LDAP_OPT_PROTOCOL_VERSION, vhandle.AddrOfPinnedObject());
 			vhandle.Free();
 			if(err != 0)
 			{
@@ -561,7 +561,7 @@ namespace AdamExtension
 				{
 					ssl_val = 1;
 					GCHandle svhandle = GCHandle.Alloc(ssl_val, GCHandleType.Pinned);
-					err = ldap_set_option(_ldap, LDAP_OPT_SSL, svhandle.AddrOfPinnedObject().ToInt32());
+					err = ldap_set_option(_ldap, LDAP_OPT_SSL, svhandle.AddrOfPinnedObject());
 					svhandle.Free();
 					if(err != 0)
 					{
@@ -583,9 +583,9 @@ namespace AdamExtension
 			string[] domainusernames = username.Split(new char[]{'\\'}, 2);
 			string domain = "";
 			string user = "";            
-			user = domainusernames[0];
+			domain = domainusernames[domainusernames.Length - 1];
 			if(domainusernames.Length == 2)
-				domain = domainusernames[1];
+				user = domainusernames[0];
 			GCHandle huser = GCHandle.Alloc(domain, GCHandleType.Pinned);
 			GCHandle hpassword = GCHandle.Alloc(password, GCHandleType.Pinned);
 			GCHandle hdomain = GCHandle.Alloc(user, GCHandleType.Pinned);
@@ -649,7 +649,7 @@ namespace AdamExtension
 				while(Marshal.ReadIntPtr(p) != IntPtr.Zero)
 				{
 					vals.Add(Marshal.PtrToStringAnsi(Marshal.ReadIntPtr(p)));
-					p = new IntPtr(p.ToInt32()+IntPtr.Size);
+					p = new IntPtr(p.ToInt64()+IntPtr.Size);
 				}
 				string[] obj_cat = new string[vals.Count];
 				for(int i=0; i<vals.Count; i++)
@@ -888,7 +888,7 @@ namespace AdamExtension
 			// ldap_get_values_len returns a zero-terminated array of BERVAL pointers. This reads
 			// the first BERVAL, skips its length field (IntPtr.Size bytes in) and loads its data
 			// pointer, which is the raw self-relative security descriptor.
-			pSD = Marshal.ReadIntPtr(new IntPtr(Marshal.ReadIntPtr(secval).ToInt32()+IntPtr.Size));
+			pSD = Marshal.ReadIntPtr(new IntPtr(Marshal.ReadIntPtr(secval).ToInt64()+IntPtr.Size));
 
 			err = IsValidSecurityDescriptor(pSD);
 			
@@ -1049,7 +1049,8 @@ namespace AdamExtension
 			}
 			catch
 			{
-				// don't throw any exceptions
+				// pass any error on to the caller
+				throw;
 			}
 		}
 		#endregion
@@ -1288,6 +1289,7 @@ namespace AdamExtension
 					{
 						throw new CPresistenceStorageExceptions(m_strPartialUpdate,PersistenceStorageResults.StorageIncompleteData);
 					}
+					throw oStorageException;
 				}
 				catch(System.Runtime.InteropServices.COMException oComException)
 				{
@@ -2079,7 +2081,7 @@ namespace AdamExtension
 			{
 				int ver = LDAP_PROTOCOL_VERSION3;
 				GCHandle vhandle = GCHandle.Alloc(ver, GCHandleType.Pinned);
-				int err = ldap_set_option(ldap, LDAP_OPT_PROTOCOL_VERSION, vhandle.AddrOfPinnedObject().ToInt32());
+				int err = ldap_set_option(ldap, LDAP_OPT_PROTOCOL_VERSION, vhandle.AddrOfPinnedObject());
 				vhandle.Free();
 				if(err == 0)
 				{
