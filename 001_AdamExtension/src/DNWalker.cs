@@ -24,7 +24,7 @@ namespace AdamExtension
                 for (; nPos > 0 && m_szCurrentDN[nPos - 1] == '\\'; nPos = m_szCurrentDN.IndexOf(',', nPos + 1))
                 {
                 }
-                return m_szCurrentDN.Substring(0, nPos);
+                return nPos < 0 ? m_szCurrentDN : m_szCurrentDN.Substring(0, nPos);
             }
         }
 
