@@ -185,7 +185,8 @@ namespace ManagementClient
 			}
 
 			// refresh the questiondetails panel
-			UpdateData();
+			if (this.editQuestion != null)
+				UpdateData();
 		}
 
 		/// <summary>
@@ -250,8 +251,8 @@ namespace ManagementClient
 			{
 				htmlLocalizedLanguageRow.Visible = false;
 				labelLanguage.Text = SSPR.DefaultLanguage;
-				// For the default language the localized box mirrors the main question text, so
-				// saving writes the same text into both entries.
+				// For the default language the localized box mirrors the main question text, and
+				// saving takes the default text from the main question box.
 				txtLocalizedText.Text = txtQuestionText.Text;
 			}
 			else
@@ -374,7 +375,7 @@ namespace ManagementClient
 
 				// set other languages
 				foreach (string sLanguage in SSPR.SupportedLanguages)
-					if (XmlConvert.EncodeLocalName(sLanguage) == cbLanguages.SelectedValue) // add localized text
+					if (sLanguage != SSPR.DefaultLanguage && XmlConvert.EncodeLocalName(sLanguage) == cbLanguages.SelectedValue) // add localized text
 						this.editQuestion.LocalizedText[sLanguage] = txtLocalizedText.Text.Trim();
 
 				// commit all changes
