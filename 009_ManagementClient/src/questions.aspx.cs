@@ -249,7 +249,7 @@ namespace ManagementClient {
                 // The GUID is wrapped in braces so GetClickedQuestion can pull it back out of the
                 // postback source name.
                 hyperLink.ID = "{" + localizedQuestion.GUID.ToString() + "}";
-                hyperLink.Text = Helper.FormatQuestionText(localizedQuestion.QuestionText, MAX_WORD_LENGTH);
+                hyperLink.Text = Helper.FormatQuestionText(string.IsNullOrEmpty(localizedQuestion.Language) ? localizedQuestion.QuestionText : Server.HtmlEncode(localizedQuestion.QuestionText), MAX_WORD_LENGTH);
                 hyperLink.ForeColor = textColor;
 
 				// A question whose Language comes back empty while a language is selected has no
@@ -402,6 +402,12 @@ namespace ManagementClient {
 
                     PopulateAvailableGroupsAndUsers( guid );
                 }
+            }
+
+            if ( question == null ) {
+                ShowQuestionList();
+                GuiHelper.ShowErrorMessage( result.ErrorMessage, labelMessage );
+                return;
             }
 
             // The original status is kept so BuildQuestionFromControls can tell a newly disabled

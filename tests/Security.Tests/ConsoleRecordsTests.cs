@@ -58,6 +58,10 @@ namespace Security.Tests
 
             page = WebForm.Get(Page("questions.aspx")).Post("btNewQuestion").Set("txtCorrectWeight", "3").Set("txtWrongWeight", "-3").Post("btSubmit");
             Assert.Contains("Enter question text", page.Text);
+
+            // A link to a question no longer stored brings back the list.
+            page = WebForm.Get(Page("questions.aspx"));
+            Assert.Contains("Name of your last teacher?", Click(page, "{" + Guid.NewGuid() + "}").Text);
         }
 
         [Fact]
