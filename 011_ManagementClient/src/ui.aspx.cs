@@ -249,9 +249,12 @@ namespace ManagementClient
 			if (strFullValue != null && strFullValue.Length > 0)
 			{
 				// The stored value is split at the first ';' only, into at most two parts, and the
-				// textbox shows the second part; when the value has no ';', the array holds one
-				// element and reading index 1 throws.
+				// textbox shows the second part; when the value has no ';', the second part is empty.
 				sFieldValues = strFullValue.Split(new char[] {';'}, 2);
+				if (sFieldValues.Length < 2)
+				{
+					sFieldValues = new string[] {sFieldValues[0], ""};
+				}
 			}
 			else
 			{	// No value found - provide defaults
