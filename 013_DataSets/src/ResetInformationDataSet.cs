@@ -35,7 +35,7 @@ namespace DataSets {
         }
 
         protected ResetInformationDataSet(SerializationInfo info, StreamingContext context) : 
-                base(info, context) {
+                base(info, context, false) {
             // Binary-serialized data already carries tables and columns, so only the cached fields
             // are rebound; the table's own deserializing constructor has already bound its
             // columns, hence InitVars(false).
