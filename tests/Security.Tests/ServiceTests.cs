@@ -107,6 +107,27 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void WithNoRequiredQuestionTheOptionalOnesAreAsked()
+        {
+            List<SystemQuestion> required = new List<SystemQuestion>();
+            foreach (SystemQuestion question in service.questionList)
+                if (question.Required && question.Status == QuestionStatus.Available)
+                    required.Add(question);
+            required.ForEach(question => question.Status = QuestionStatus.Disabled);
+            try
+            {
+                EnrollmentInterview interview = new EnrollmentInterview(service.findUser("olga") ?? service.createUser("olga"), EnrollmentActivity.enroll, "");
+                interview.Start();
+                Assert.False(interview.GetNextQuestion().Required);
+                interview.Cancel();
+            }
+            finally
+            {
+                required.ForEach(question => question.Status = QuestionStatus.Available);
+            }
+        }
+
+        [Fact]
         public void ResetWithRightAnswersSetsTheNewPassword()
         {
             Enrol(service, "carol");

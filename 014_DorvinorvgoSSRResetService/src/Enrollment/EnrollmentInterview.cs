@@ -29,8 +29,8 @@ namespace Dorvinor.vgoSSR.ResetService.Enrollment
       // Language is never null so later comparisons with string.Empty hold.
       m_strLanguage = (language == null ? string.Empty : language);
 
-      // Starts on the required manager; AnswerQuestion_Answer switches to the optional one once it
-      // empties.
+      // Starts on the required manager; Start or AnswerQuestion_Answer switches to the optional one
+      // once it is empty.
       currentQM = requiredQM;
     }
 
@@ -254,6 +254,9 @@ namespace Dorvinor.vgoSSR.ResetService.Enrollment
         requiredQM.MinQuestions = m_ConnectorEnroll.MinRequiredQuestions;
         requiredQM.MaxQuestions = m_ConnectorEnroll.MinRequiredQuestions;
       }
+      //If there are no required questions, answer the optional ones right away.
+      if (requiredQM.Questions.Count == 0)
+        currentQM = optionalQM;
       //Change the enrollment state to started.
       state = EnrollmentState.Started;
       // Stage is derived from what is left; with no questions at all it is Finished immediately.
