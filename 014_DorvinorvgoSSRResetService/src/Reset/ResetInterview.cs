@@ -305,6 +305,13 @@ namespace Dorvinor.vgoSSR.ResetService.Reset {
 					if (result.Status == 0) {
 						user.WriteResetEvent(this);
 						service.Users.Remove(this.User);
+
+						//CONNECTOR CLEANUP
+						if (IsUsingConnector)
+						{
+							m_oConnectorReset.CleanUp();
+							m_oConnectorReset = null;
+						}
 					}
 
 				}
