@@ -146,8 +146,8 @@ namespace Dorvinor.vgoSSR.ResetService
 
         /// <summary>
         /// This appends to the existing dictionary without clearing it. Calling it twice throws on
-        /// the first duplicate key, and it also leaves the cached required and optional lists in
-        /// place.
+        /// the first duplicate key. Each added question resets the cached required and optional
+        /// lists.
         /// </summary>
         public void GetTheSystemQuestions()
         {
@@ -203,6 +203,8 @@ namespace Dorvinor.vgoSSR.ResetService
                         }
                     }
                     interviewQuestions.Add(q.InstanceGUID.ToString(), q);
+                    requiredQuestions = null;
+                    optionalQuestions = null;
                 }
             }
             catch (CPresistenceStorageExceptions ex)
