@@ -22,7 +22,7 @@ namespace Dorvinor.vgoSSR.ResetService
             public ValidatorDictionary(Int32 capacity) : base(capacity) { }
         }
         /// <summary>
-        /// These static dictionaries are used without any locking.
+        /// These static dictionaries are locked only inside GetValidator.
         /// </summary>
         static private ValidatorDictionary m_dctValidator = new ValidatorDictionary(20);
         static private Dictionary<String, String> m_sdNames = new Dictionary<String, String>(20);
@@ -107,22 +107,25 @@ namespace Dorvinor.vgoSSR.ResetService
 
             try
             {
-                // Look into dictionary, see if we already know that assembly
-                ISSPRValidator currentValidator;
-                // A cached null entry is not trusted, so discovery runs again.
-                if (m_dctValidator.TryGetValue(strAsmFullName, out currentValidator) && currentValidator != null)
-                    return currentValidator;
-
-                // Otherwise, try discovery
-                Assembly asm = Assembly.Load(strAsmFullName);
-
-                currentValidator = FindValidator(asm);
-
-                if (currentValidator != null)
+                lock (m_dctValidator)
                 {
-                    currentValidator.Initialize();
-                    m_dctValidator.Add(strAsmFullName, currentValidator);
-                    return currentValidator;
+                    // Look into dictionary, see if we already know that assembly
+                    ISSPRValidator currentValidator;
+                    // A cached null entry is not trusted, so discovery runs again.
+                    if (m_dctValidator.TryGetValue(strAsmFullName, out currentValidator) && currentValidator != null)
+                        return currentValidator;
+
+                    // Otherwise, try discovery
+                    Assembly asm = Assembly.Load(strAsmFullName);
+
+                    currentValidator = FindValidator(asm);
+
+                    if (currentValidator != null)
+                    {
+                        currentValidator.Initialize();
+                        m_dctValidator.Add(strAsmFullName, currentValidator);
+                        return currentValidator;
+                    }
                 }
             }
             catch
