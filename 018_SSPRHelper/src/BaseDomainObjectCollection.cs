@@ -48,8 +48,8 @@ namespace SSPRHelper
 
         public void Remove(string name)
         {
-            T value = m_Hash[name];
-            if(value != null)
+            T value;
+            if(m_Hash.TryGetValue(name, out value) && value != null)
             {
                 base.Remove(value);
                 this.m_Hash.Remove(name);
