@@ -152,6 +152,11 @@ namespace SSPRHelper
                     DS_IS_FLAT_NAME,
                     ref pDCI);
 
+                if (pDCI == IntPtr.Zero)
+                {
+                    return null;
+                }
+
                 DOMAIN_CONTROLLER_INFO dci = (DOMAIN_CONTROLLER_INFO)Marshal.PtrToStructure(pDCI, typeof(DOMAIN_CONTROLLER_INFO));
                 NetApiBufferFree(pDCI);
 
