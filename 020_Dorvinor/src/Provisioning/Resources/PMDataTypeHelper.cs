@@ -15,8 +15,7 @@ namespace Dorvinor.Provisioning.Resources
         /// <returns>The PMDataType enumeration</returns>
         public static PMDataType StringToEnum(string type)
         {
-            // A null type throws here. "enum" is not matched, so it falls through to Unknown,
-            // unlike RegistryEntry.SetDefType.
+            // A null type throws here. "enum" is matched, as in RegistryEntry.SetDefType.
             if (type.ToLower() == "bool")
                 return PMDataType.Bool;
             else if (type.ToLower() == "int")
@@ -33,6 +32,8 @@ namespace Dorvinor.Provisioning.Resources
                 return PMDataType.Font;
             else if (type.ToLower() == "image")
                 return PMDataType.Image;
+            else if (type.ToLower() == "enum")
+                return PMDataType.Enum;
 
             // Any unrecognised name, including an empty string, yields Unknown rather than an
             // error.

@@ -107,7 +107,7 @@ namespace Dorvinor.Provisioning.Resources
         }
 
         /// <summary>
-        /// Unlike PMDataTypeHelper.StringToEnum, this also recognises "enum".
+        /// Recognises the same names as PMDataTypeHelper.StringToEnum, "enum" included.
         /// </summary>
         private void SetDefType(string type)
         {
