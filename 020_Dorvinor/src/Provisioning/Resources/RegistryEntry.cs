@@ -53,10 +53,11 @@ namespace Dorvinor.Provisioning.Resources
             m_strGroup = node.SelectSingleNode("child::*[name()='Group']").InnerText;
 
             string strType = node.SelectSingleNode("child::*[name()='DefType']").InnerText;
-            // Only "string" is stored as a registry string. Every other type, including password,
-            // color and font, is written as a DWORD, so its value must parse as an int.
-            m_oRegType = strType.ToLower() == "string" ? RegistryType.String : RegistryType.Dword;
+            // String, password, font and image are stored as registry strings. Every other type,
+            // including color, is written as a DWORD, so its value must parse as an int.
             SetDefType(strType);;
+            m_oRegType = (m_oType == PMDataType.String || m_oType == PMDataType.Password ||
+                          m_oType == PMDataType.Font || m_oType == PMDataType.Image) ? RegistryType.String : RegistryType.Dword;
 
             //parse registry flags, if it exists
             XmlNode flags = node.SelectSingleNode("child::*[name()='Flags']");
