@@ -140,6 +140,9 @@ namespace Dorvinor.vgoSSR.SSPRResources
             if (languageCode.Contains("-"))
             {
                 // For example, "fr-CA" falls back to "usertext.fr.xml" and then to the default.
+                string genericFile = String.Format(FILE_PATTERN, languageCode.Substring(0, languageCode.IndexOf("-"))).ToLower();
+                if (_userTexts.ContainsKey(genericFile) && _userTexts[genericFile] == null)
+                    _userTexts[genericFile] = LoadFile(path, genericFile);
                 userText = GetGenericLanuageInstance(languageCode);
             }
 
