@@ -25,7 +25,7 @@ public class OracleExtensionClass : SqlExtension.SqlExtensionClass
         // Capital hh is the 12-hour clock, so the AM/PM marker from tt is what tells morning from
         // afternoon. The Oracle mask on the next line must keep the same field order and pair hh
         // with am, or to_date will read the text wrongly.
-        strDate += theTime.ToString("yyyy/MM/dd:hh:mm:sstt");
+        strDate += theTime.ToString("yyyy/MM/dd:hh:mm:sstt", System.Globalization.CultureInfo.InvariantCulture);
         strDate += "', 'yyyy/mm/dd:hh:mi:ssam')";
         return strDate;
     }
@@ -210,6 +210,10 @@ public class OracleExtensionClass : SqlExtension.SqlExtensionClass
                         throw theException;
                     }
                 }
+            }
+            catch (PresistenceStorage.CPresistenceStorageExceptions)
+            {
+                throw;
             }
             catch (Exception objException)
             {
