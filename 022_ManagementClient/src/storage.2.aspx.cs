@@ -799,6 +799,10 @@ namespace ManagementClient
     /// <param name="e"></param>
     protected void lbStorageType_IndexChanged(object sender, EventArgs e)
     {
+      this.txtServerName.Text = null;
+      this.txtServerPort.Text = null;
+      this.ckUseSSL.Checked = false;
+      this.txtRootDN.Text = null;
       this.RefreshDisplay();
       this.Page.Validate();
     }
@@ -821,17 +825,12 @@ namespace ManagementClient
       // 
       // **********************************************
       this.panelUseSSL.Visible = false;
-      // This method runs on every load and again at pre-render. The server name, port, SSL box and
-      // root DN are therefore cleared on each call, and only the panels for the selected type are
-      // shown again.
+      // This method runs on every load and again at pre-render. Only the panels for the selected
+      // type are shown again.
       this.panelRootDN.Visible = false;
       this.panelServerPort.Visible = false;
       this.panelServerTimeout.Visible = false;
       this.panelStorage.Visible = false;
-      this.txtServerName.Text = null;
-      this.txtServerPort.Text = null;
-      this.ckUseSSL.Checked = false;
-      this.txtRootDN.Text = null;
       // **********************************************
       // 
       // 
@@ -955,10 +954,12 @@ namespace ManagementClient
             }
           }
         }
-        // Items are replaced rather than edited in place, so the selection is lost after every
+        // Items are replaced rather than edited in place, so the selection is restored after the
         // rebuild.
+        int selected = this.ServerList.SelectedIndex;
         this.ServerList.Items.Clear();
         this.ServerList.Items.AddRange(listitems);
+        this.ServerList.SelectedIndex = selected;
       }
       // **********************************************
       // 
@@ -989,8 +990,10 @@ namespace ManagementClient
           // connection-string builder again.
           listitems[i] = new ListItem(StorageUtils.BuildSQLConnectionString(this.ServerList.Items[i].Value));
         }
+        int selected = this.ServerList.SelectedIndex;
         this.ServerList.Items.Clear();
         this.ServerList.Items.AddRange(listitems);
+        this.ServerList.SelectedIndex = selected;
       }
     }
     #endregion
