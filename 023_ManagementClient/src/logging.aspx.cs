@@ -41,7 +41,7 @@ namespace ManagementClient
 		protected void btSubmit_Click(object o, System.EventArgs e)
 		{
 			// make sure the entire page is valid
-			if ( GuiHelper.ValidatePage(this, labelMessage) )
+			if ( m_Params != null && GuiHelper.ValidatePage(this, labelMessage) )
 			{
 				// Save the settings
 				SaveSettings();
