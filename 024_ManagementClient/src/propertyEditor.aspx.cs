@@ -111,6 +111,8 @@ namespace ManagementClient
 
 			// Runs before ShowSelectedPanel so the matching list is filled before SelectListItem
 			// searches it.
+			if (dropType.Items.FindByValue(segments[0]) == null)
+				return;
 			dropType.SelectedValue = segments[0];
 			ShowSelectedPanel();
 			switch (segments[0])
@@ -135,7 +137,7 @@ namespace ManagementClient
 		/// </summary>
 		private void ShowSelectedPanel()
 		{
-			if (dropType.SelectedValue == null)
+			if (String.IsNullOrEmpty(dropType.SelectedValue))
 				return;
 
 			Panel panel = null;
