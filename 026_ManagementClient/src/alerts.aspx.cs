@@ -233,7 +233,7 @@ namespace ManagementClient {
       if( !validated )
 				return false;
 
-      Regex regex = new Regex(@"^[A-Za-z0-9._\-]+@[A-Za-z0-9._\-]+[.][A-Za-z][A-Za-z][A-Za-z]?$");
+      Regex regex = new Regex(@"^[A-Za-z0-9._\-]+@[A-Za-z0-9._\-]+[.][A-Za-z]{2,}$");
       if (!regex.IsMatch(this.txtFromAddress.Text)) {
         GuiHelper.ShowErrorMessage(GuiHelper.GetString("Admin.Alerts~EnterFromEmail"), this.labelMessage);
         return false;

@@ -71,6 +71,9 @@ namespace Security.Tests
             Assert.Contains("Test email subject", mail.Result);
             Assert.Matches("sent on [0-9/.-]+ at [0-9]", mail.Result);
             smtp.Stop();
+
+            // A top-level domain of four letters or more is valid too.
+            Assert.Contains("Save success", WebForm.Get(Page("alerts.aspx")).Set("txtFromAddress", "reset@example.info").Post("btSubmit").Text);
         }
 
         private static string ReceiveMail(TcpListener listener)
