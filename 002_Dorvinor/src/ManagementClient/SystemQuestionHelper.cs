@@ -54,6 +54,10 @@ namespace ManagementClient
         public SystemQuestion GetLocalizedQuestion(Guid questionGuid, string langCode)
         {
             SystemQuestion localizedQuestion = null;
+            if (m_Questions == null)
+            {
+                return null;
+            }
             foreach (SystemQuestion question in m_Questions)
             {
                 if (question.GUID == questionGuid)
