@@ -581,20 +581,20 @@ namespace AdamExtension
 			// The split happens at the first backslash only, so at most two parts come back.
 			// Without a backslash there is one part and the domain part stays empty.
 			string[] domainusernames = username.Split(new char[]{'\\'}, 2);
-			string domain = "";
-			string user = "";            
-			domain = domainusernames[domainusernames.Length - 1];
+			string user = "";
+			string domain = "";            
+			user = domainusernames[domainusernames.Length - 1];
 			if(domainusernames.Length == 2)
-				user = domainusernames[0];
-			GCHandle huser = GCHandle.Alloc(domain, GCHandleType.Pinned);
+				domain = domainusernames[0];
+			GCHandle huser = GCHandle.Alloc(user, GCHandleType.Pinned);
 			GCHandle hpassword = GCHandle.Alloc(password, GCHandleType.Pinned);
-			GCHandle hdomain = GCHandle.Alloc(user, GCHandleType.Pinned);
+			GCHandle hdomain = GCHandle.Alloc(domain, GCHandleType.Pinned);
 			GCHandle hsicredent = GCHandle.Alloc(new SEC_WINNT_AUTH_IDENTITY
 				{
 					user = huser.AddrOfPinnedObject(),
-					user_length = domain.Length,
+					user_length = user.Length,
 					domain = hdomain.AddrOfPinnedObject(),
-					domain_length = user.Length,
+					domain_length = domain.Length,
 					password = hpassword.AddrOfPinnedObject(),
 					password_length = password.Length,
 					flags = SEC_WINNT_AUTH_IDENTITY_UNICODE
