@@ -533,14 +533,14 @@ namespace AdamExtension
 			GCHandle vhandle = GCHandle.Alloc(ver, GCHandleType.Pinned);
 			int err = ldap_set_option(_ldap, LDAP_OPT_PROTOCOL_VERSION, vhandle.AddrOfPinnedObject());
 			vhandle.Free();
-			if(err != 0)
+			if(err != LDAP_SUCCESS)
 			{
 				_ldap_disconnect();
 				return false;
 			}
 			
 			err = ldap_connect(_ldap, IntPtr.Zero);
-			if(err != 0)
+			if(err != LDAP_SUCCESS)
 			{
 				_ldap_disconnect();
 				return false;
@@ -552,7 +552,7 @@ namespace AdamExtension
 			{
 				int ssl_val = 0;
 				err = ldap_get_option(_ldap, LDAP_OPT_SSL, out ssl_val);
-				if(err != 0)
+				if(err != LDAP_SUCCESS)
 				{
 					_ldap_disconnect();
 					return false;
@@ -563,7 +563,7 @@ namespace AdamExtension
 					GCHandle svhandle = GCHandle.Alloc(ssl_val, GCHandleType.Pinned);
 					err = ldap_set_option(_ldap, LDAP_OPT_SSL, svhandle.AddrOfPinnedObject());
 					svhandle.Free();
-					if(err != 0)
+					if(err != LDAP_SUCCESS)
 					{
 						_ldap_disconnect();
 						return false;
@@ -573,7 +573,7 @@ namespace AdamExtension
 			// This connect runs after the SSL check and has to succeed before binding. Every
 			// failure path unbinds and clears _ldap, so the next call starts fresh.
 			err = ldap_connect(_ldap, IntPtr.Zero);
-			if(err != 0)
+			if(err != LDAP_SUCCESS)
 			{
 				_ldap_disconnect();
 				return false;
@@ -606,7 +606,7 @@ namespace AdamExtension
 			hdomain.Free();
 			hpassword.Free();
 
-			if(err != 0)
+			if(err != LDAP_SUCCESS)
 			{
 				_ldap_disconnect();
 				return false;
@@ -1011,7 +1011,7 @@ namespace AdamExtension
 			entry_ptr.Free();
 			ldap_value_free_len(secval);
 
-			if(err != 0)
+			if(err != LDAP_SUCCESS)
 				return false;
 
             return true;            
@@ -2083,7 +2083,7 @@ namespace AdamExtension
 				GCHandle vhandle = GCHandle.Alloc(ver, GCHandleType.Pinned);
 				int err = ldap_set_option(ldap, LDAP_OPT_PROTOCOL_VERSION, vhandle.AddrOfPinnedObject());
 				vhandle.Free();
-				if(err == 0)
+				if(err == LDAP_SUCCESS)
 				{
 					// tv_sec is the connect timeout in seconds, taken from the registry Timeout
 					// value or LDAP_CONNECT_DEFAULT_TIMEOUT.
