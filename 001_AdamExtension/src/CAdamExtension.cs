@@ -1030,8 +1030,6 @@ namespace AdamExtension
 				securityDescriptor = (IADsSecurityDescriptor)entry.Properties[ATTR_NTSECURITYDESCRIPTOR][0];
 
 				IADsAccessControlList theDacl = (IADsAccessControlList)securityDescriptor.DiscretionaryAcl;
-				IADsAccessControlList newDacl = null;
-				newDacl = theDacl;
 				AccessControlEntry newAce = new AccessControlEntryClass();
 				newAce.Trustee = strUser;
 				newAce.AceType = (int)ADS_ACETYPE_ENUM.ADS_ACETYPE_ACCESS_ALLOWED;
@@ -1039,8 +1037,8 @@ namespace AdamExtension
 				// The inherit flag lets the grant made on the root apply to the objects created
 				// below it.
 				newAce.AceFlags = (int)ADS_ACEFLAG_ENUM.ADS_ACEFLAG_INHERIT_ACE;
-				newDacl.AddAce(newAce);
-				securityDescriptor.DiscretionaryAcl = newDacl;
+				theDacl.AddAce(newAce);
+				securityDescriptor.DiscretionaryAcl = theDacl;
 				// The descriptor is written back as a one-element array and takes effect only when
 				// CommitChanges runs.
 				entry.Properties["ntSecurityDescriptor"].Value = new Object[] {securityDescriptor};

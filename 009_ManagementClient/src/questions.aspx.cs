@@ -354,7 +354,7 @@ namespace ManagementClient {
                     SystemQuestionHelper helper = new SystemQuestionHelper( questions );
                     // The neutral entry supplies the editable fields. The localized text is read
                     // separately below.
-                    question = helper.NeutralQuestions[0] as SystemQuestion;
+                    question = helper.NeutralQuestions[0];
 
                     // Question Information
                     txtQuestionText.Text = Server.HtmlDecode( question.QuestionText );

@@ -131,7 +131,7 @@ namespace Dorvinor.vgoSSR.ResetService
       if (m_bSystemQuestion)
       {
         //Empty language, because IsSameAnswer() is not language sensitive.
-        question = Service.getResetService().questionList.find(m_oSystemQuestionGUID, string.Empty) as SystemQuestion;
+        question = Service.getResetService().questionList.find(m_oSystemQuestionGUID, string.Empty);
       }
       if (question != null)
         return question;

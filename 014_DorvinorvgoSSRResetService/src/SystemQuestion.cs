@@ -66,10 +66,9 @@ namespace Dorvinor.vgoSSR.ResetService
                     requiredQuestions = new ArrayList(interviewQuestions.Count);
                     foreach (SystemQuestion q in interviewQuestions.Values)
                     {
-                        SystemQuestion sq = q;
-                        if (sq != null && sq.Required)
+                        if (q != null && q.Required)
                         {
-                            requiredQuestions.Add(sq);
+                            requiredQuestions.Add(q);
                         }
                     }
                 }
@@ -86,10 +85,9 @@ namespace Dorvinor.vgoSSR.ResetService
                     optionalQuestions = new ArrayList(interviewQuestions.Count);
                     foreach (SystemQuestion q in interviewQuestions.Values)
                     {
-                        SystemQuestion sq = q;
-                        if (sq != null && !sq.Required)
+                        if (q != null && !q.Required)
                         {
-                            optionalQuestions.Add(sq);
+                            optionalQuestions.Add(q);
                         }
                     }
                 }

@@ -149,7 +149,7 @@ namespace Dorvinor.vgoSSR.ResetService
                 // ( and then again, you don't want validator to wrect havoc on you either )
                 try
                 {
-                    ((ISSPRValidator)validator).Cleanup();
+                    validator.Cleanup();
                 }
                 catch
                 {

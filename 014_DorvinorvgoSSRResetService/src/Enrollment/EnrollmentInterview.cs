@@ -215,7 +215,7 @@ namespace Dorvinor.vgoSSR.ResetService.Enrollment
           SystemQuestion question = baseQuestion;
           if (m_strLanguage != string.Empty)
           {
-            question = questions.find(baseQuestion.GUID, m_strLanguage) as SystemQuestion;
+            question = questions.find(baseQuestion.GUID, m_strLanguage);
             if (question != null)
             {
               // Cloned so updating from the neutral question does not alter the shared service
