@@ -229,7 +229,7 @@ namespace PresistenceStorage
     /// Summary description for RegistryAccessException.
     /// </summary>
     [Serializable()]
-    [SuppressMessage("Microsoft.Usage", "CA2237:MarkISerializableTypesWithSerializable", Justification="APPROVED: Added SSO-66, no need to specify Serializable attribute.")]
+    [SuppressMessage("Microsoft.Usage", "CA2237:MarkISerializableTypesWithSerializable", Justification="APPROVED: no need to specify Serializable attribute.")]
 	public class RegistryAccessException : CPresistenceStorageExceptions
 	{
         protected string m_strRegistryKey;
