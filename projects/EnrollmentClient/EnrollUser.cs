@@ -13,7 +13,7 @@ using Dorvinor.vgoSSR.SSPRResources;
 namespace EnrollmentClient
 {
     /// <summary>
-    /// The enrolment page, whose markup is compiled into ASP.enrolluser_aspx (007): the user
+    /// The enrolment page, whose markup is compiled into ASP.enrolluser_aspx (ASP/): the user
     /// chooses a language, gives an e-mail address, authenticates to the connector when one needs
     /// it, and answers the required and then the optional questions, through the Enrollment
     /// service. The user is the one the web server authenticated, or the "user" of the query.

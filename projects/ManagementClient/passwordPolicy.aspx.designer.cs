@@ -1,5 +1,5 @@
 //------------------------------------------------------------------------------
-// The passwordPolicy page's controls, as the compiled page ASP.passwordpolicy_aspx (017) builds them.
+// The passwordPolicy page's controls, as the compiled page ASP.passwordpolicy_aspx (ASP/) builds them.
 //------------------------------------------------------------------------------
 
 namespace ManagementClient {

@@ -1,5 +1,5 @@
 // The data types, enums and *Completed* delegates and event arguments of the Administration proxy that
-// 019 lacks, as Mono's wsdl tool writes them from the running service's WSDL. Where the console's
+// AdminSvc/ lacks, as Mono's wsdl tool writes them from the running service's WSDL. Where the console's
 // pages name an enum member otherwise than the server, the member has the page's name and
 // XmlEnumAttribute gives the server's.
 namespace AdminSvc {

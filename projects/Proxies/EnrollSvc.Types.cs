@@ -1,5 +1,5 @@
 // The data types, enums and *Completed* delegates and event arguments of the Enrollment proxy that
-// 019 lacks, as Mono's wsdl tool writes them from the running service's WSDL.
+// EnrollSvc/ lacks, as Mono's wsdl tool writes them from the running service's WSDL.
 namespace EnrollSvc {
     using System.Xml.Serialization;
     using System.Diagnostics;

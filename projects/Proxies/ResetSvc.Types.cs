@@ -1,5 +1,5 @@
 // The data types, enums and *Completed* delegates and event arguments of the PasswordReset proxy that
-// 019 lacks, as Mono's wsdl tool writes them from the running service's WSDL.
+// ResetSvc/ lacks, as Mono's wsdl tool writes them from the running service's WSDL.
 namespace ResetSvc {
     using System.Xml.Serialization;
     using System.Diagnostics;

@@ -7,7 +7,7 @@ namespace Security.Tests
 {
     /// <summary>
     /// The running WebServices application (tests/run starts it), called over HTTP through the
-    /// 019 proxies as the clients call it.
+    /// proxies of projects/Proxies as the clients call it.
     /// </summary>
     public class WebServiceTests
     {
