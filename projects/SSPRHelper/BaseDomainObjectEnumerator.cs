@@ -178,7 +178,7 @@ namespace SSPRHelper
                 DsRolePrimaryDomainInfoBasic,
                 ref pinfo);
 
-            if (retval != 0)
+            if (retval != ERROR_SUCCESS)
             {
                 throw new Exception("Error getting domain info: " + retval);
             }
@@ -205,7 +205,7 @@ namespace SSPRHelper
             2,
             ref userModalsPointer);
             
-            if(retval != 0)
+            if(retval != ERROR_SUCCESS)
             {
                 throw new Exception("Error getting domain SID: " + retval);
             }
