@@ -16,10 +16,9 @@ namespace Dorvinor.Provisioning.Resources
         /// </summary>
         private static RegistryNodeCollection m_oInstance;
         /// <summary>
-        /// Static cache of machine values, shared across every instance, including collections
-        /// built by FindNodes.
+        /// Cache of the machine values of this collection's nodes; Add clears it.
         /// </summary>
-        private static RegistryValueCollection m_oValues;
+        private RegistryValueCollection m_oValues;
 
         /// <summary>
         /// Keyed by lower-cased path, so lookups ignore case.
@@ -92,6 +91,7 @@ namespace Dorvinor.Provisioning.Resources
         {
             // "Software\X" and "software\x" count as the same node.
             string s = node.Path.ToLower();
+            m_oValues = null;
 
             //if same path already exists then merge
             if (m_oNodes.ContainsKey(s))

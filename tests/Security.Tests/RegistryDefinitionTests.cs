@@ -72,6 +72,12 @@ namespace Security.Tests
             Assert.Null(read.FindByPath("UI\\Reset\\Empty"));
             Assert.Equal(0, Registry.LocalMachine.OpenSubKey("Software\\Dorvinor\\PM\\Server\\UI\\Reset").GetValue("ShowLogo"));
 
+            // A collection found by FindNodes reads the values of its own nodes, and again after a node is added.
+            RegistryNodeCollection enroll = nodes.FindNodes("UI\\Enroll");
+            Assert.Null(enroll.GetMachineValues().FindByPath("UI\\Reset\\Title"));
+            enroll.Add(nodes["UI\\Reset"]);
+            Assert.Equal("Forgot your password?", enroll.GetMachineValues().FindByPath("UI\\Reset\\Title").Value);
+
             RegistryValueCollection copy = new RegistryValueCollection();
             copy.Deserialize(read.Serialize());
             Assert.Equal("Forgot your password?", copy.FindByPath("ui\\reset\\title").Value);
