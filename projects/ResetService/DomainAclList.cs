@@ -41,8 +41,8 @@ namespace Dorvinor.vgoSSR.ResetService
             _dirSearcher.PropertiesToLoad.Add("objectCategory");
             _dirSearcher.PropertiesToLoad.Add("Name");
             _dirSearcher.PropertiesToLoad.Add("objectSid");
-            // FindAll returns one page unless PageSize is set, so large domains may come back
-            // truncated.
+            // A page size makes the search use paged results, so large domains come back in full.
+            _dirSearcher.PageSize = 256;
             SearchResultCollection results = _dirSearcher.FindAll();
 
             foreach (SearchResult sr in results)
