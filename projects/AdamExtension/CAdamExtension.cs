@@ -804,6 +804,7 @@ namespace AdamExtension
 						AddRowToDataSet(theWholelist,theresults.AceData[i].ItemArray);
 					}
 				}
+				oResults.Dispose();
 				// DataTable.Select applies strFilter and strSort over the merged rows, so the
 				// filter has to use DataTable expression syntax, not LDAP syntax.
 				CopyRowsToDataSet(theACL,theWholelist.AceData.Select(strFilter,strSort));
@@ -1088,7 +1089,9 @@ namespace AdamExtension
 				string szRelativeDN = "cn=SystemParameters";
 				// The parameters are stored as one XML blob on a single cn=SystemParameters entry.
 				// [0] takes the first hit and throws if the entry is missing.
-				SearchResult oResult = DoSearch(szRelativeDN,new string[]{"dorvinor-ssrattribute"},SearchScope.Base)[0];
+				SearchResult oResult;
+				using(SearchResultCollection oResults = DoSearch(szRelativeDN,new string[]{"dorvinor-ssrattribute"},SearchScope.Base))
+					oResult = oResults[0];
 				LoadFromXml(SystemDataSet, oResult.Properties["dorvinor-ssrattribute"][0].ToString());
 			}
 			catch(System.Runtime.InteropServices.COMException oComException)
@@ -1149,6 +1152,7 @@ namespace AdamExtension
 						// Each entry holds one question. Only the first row of its XML is taken.
 						AddRowToDataSet(AllQuestions, Questions.Tables[0].Rows[0].ItemArray);	
 					}
+					oResults.Dispose();
 
 					CopyRowsToDataSet(SystemQuestion,AllQuestions.Tables[0].Select(strFilter,strSort));
 				}
@@ -1175,6 +1179,7 @@ namespace AdamExtension
 						LoadFromXml(Questions, oResult.Properties["dorvinor-ssrattribute"][0].ToString());
 						AddRowToDataSet(AllQuestions, Questions.Tables[0].Rows[0].ItemArray);	
 					}
+					oResults.Dispose();
 				}
 				catch(System.Runtime.InteropServices.COMException oComException)
 				{
@@ -1276,6 +1281,7 @@ namespace AdamExtension
 						contents.Add("dorvinor-ssrattribute",ResultDataSet.GetXml());
 						Modify(oResult.GetDirectoryEntry().Path,contents);
 					}
+					oResults.Dispose();
 				  	// A QUID is removed only after all its matches have been rewritten, so a COM
 				  	// failure leaves it at the front of QUIDS.
 				  	QUIDS.RemoveAt(0);
@@ -1387,6 +1393,7 @@ namespace AdamExtension
 
 					AddRowToDataSet(AllResults, TheResults.Tables[0].Rows[0].ItemArray) ;
 				}
+				oResults.Dispose();
 				CopyRowsToDataSet(EnrollmentInformation,
 					AllResults.Tables[0].Select(strFilter,strSort));
 
@@ -1472,6 +1479,7 @@ namespace AdamExtension
 					// fails, the whole call fails.
 					NewRow.UserNameSelect = UnManagedWindowsFunctions.GetAccountName(this.GetSidFromPath(oResult.Path,false));
 				}
+				oResults.Dispose();
 				CopyRowsToDataSet(ResetInformation,AllResults.ResetInformation.Select(strFilter,strSort));
 			}
 			catch(System.Runtime.InteropServices.COMException oComException)
@@ -1577,7 +1585,9 @@ namespace AdamExtension
 				string szRelativeDN = "cn="+strUserName+",ou=USERS";
 				// [0] throws when the user is missing, and the empty catch turns that, like any
 				// other error, into "not enrolled".
-				SearchResult oResult = DoSearch(szRelativeDN,new string[]{"dorvinor-ssruserenrolled"},SearchScope.Base)[0];
+				SearchResult oResult;
+				using(SearchResultCollection oResults = DoSearch(szRelativeDN,new string[]{"dorvinor-ssruserenrolled"},SearchScope.Base))
+					oResult = oResults[0];
 				String strEnrolled = oResult.Properties["dorvinor-ssruserenrolled"][0].ToString().ToUpper();
 				if(strEnrolled == "TRUE" )
 				{
@@ -1674,6 +1684,7 @@ namespace AdamExtension
 
 					resultsDS.UserInformation.AddUserInformationRow(newRow);
 				}
+				oResults.Dispose();
 				
 				UserInformationDataSet.UserInformationDataTable oUserInfo = resultsDS.UserInformation;
 				// The filter and sort run on the rebuilt rows, so they can use strSid and
@@ -1709,7 +1720,9 @@ namespace AdamExtension
 					throw new CPresistenceStorageExceptions(m_strNoUser, PersistenceStorageResults.StorageUserNotFound);
 				}
 				// DoSearch...
-				SearchResult oUserResult = DoSearch(szRelativeDN,new string[]{"dorvinor-ssrattribute"},SearchScope.Base)[0];
+				SearchResult oUserResult;
+				using(SearchResultCollection oUserResults = DoSearch(szRelativeDN,new string[]{"dorvinor-ssrattribute"},SearchScope.Base))
+					oUserResult = oUserResults[0];
 
 				if(null==UserInformation.m_UserInformationDataSet)
 				{
@@ -1746,6 +1759,7 @@ namespace AdamExtension
 					newRow.ItemArray = tempRetainer.UserQuestionInformation[0].ItemArray;
 					UserInformation.m_UserQuestionDataSet.UserQuestionInformation.AddUserQuestionInformationRow(newRow);
 				}
+				oResults.Dispose();
 			}
 			catch(CPresistenceStorageExceptions oStorageException)
 			{
@@ -1844,6 +1858,7 @@ namespace AdamExtension
 					entry.Parent.Children.Remove(entry);
 					entry.CommitChanges();
 				}
+				oResults.Dispose();
 			}
 			catch(System.Runtime.InteropServices.COMException oComException)
 			{
@@ -2175,7 +2190,8 @@ namespace AdamExtension
 
 		private SearchResultCollection DoSearch(string szRelativeDN, string[] oAttribs, SearchScope nScope, string szFilter)
 		{
-			return Search(GetAbsolutePath(szRelativeDN),nScope,oAttribs,szFilter).FindAll();
+			using(DirectorySearcher oDirSearch = Search(GetAbsolutePath(szRelativeDN),nScope,oAttribs,szFilter))
+				return oDirSearch.FindAll();
 		}
 
 		private Stream StringToStream(string szData)
